@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UI_Score : MonoBehaviour {
+
+	private Text UI;
+	private int scr;
+
+	// Use this for initialization
+	void Start () {
+		UI = GetComponent<Text>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		scr = GameInformation.InfoControl.Score;
+	}
+
+	void OnGUI()
+	{
+		int intFPS = Mathf.FloorToInt(scr);
+		// The alignment 000 parses as zero, so the score prints unpadded, e.g. 42 as "42".
+		string strFPS = string.Format("{0,000}", intFPS);
+		UI.text = strFPS;
+	}
+}

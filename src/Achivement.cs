@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameInformation;
+using static GameInformation;
 using UnityEngine.UI;
 
 /// <summary>

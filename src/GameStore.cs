@@ -432,7 +432,7 @@ public class GameStore : MonoBehaviour
 
                     // Each level adds a flat 10 to guided missile damage, so four levels add 40 in
                     // total.
-                    GameInformation.InfoControl.Heli_Missile_Damage += 10f;
+                    GameInformation.InfoControl.Heli_Missile_Damage += 10;
                
             }
             else if (GameInformation.InfoControl.counter_GuidedMissile_Strip == 2)
@@ -440,21 +440,21 @@ public class GameStore : MonoBehaviour
                     GuidedMissile_Strip_img2 = GuidedMissile_Upgrade_Strip.transform.GetChild(1).GetComponent<Image>();
                     GuidedMissile_Strip_img2.sprite = green_Strip_Block;
 
-                    GameInformation.InfoControl.Heli_Missile_Damage += 10f;
+                    GameInformation.InfoControl.Heli_Missile_Damage += 10;
             }
             else if (GameInformation.InfoControl.counter_GuidedMissile_Strip == 3)
             {
                     GuidedMissile_Strip_img3 = GuidedMissile_Upgrade_Strip.transform.GetChild(2).GetComponent<Image>();
                     GuidedMissile_Strip_img3.sprite = green_Strip_Block;
 
-                    GameInformation.InfoControl.Heli_Missile_Damage += 10f;
+                    GameInformation.InfoControl.Heli_Missile_Damage += 10;
             }
             else if (GameInformation.InfoControl.counter_GuidedMissile_Strip == 4)
             {
                     GuidedMissile_Strip_img4 = GuidedMissile_Upgrade_Strip.transform.GetChild(3).GetComponent<Image>();
                     GuidedMissile_Strip_img4.sprite = green_Strip_Block;
 
-                    GameInformation.InfoControl.Heli_Missile_Damage += 10f;
+                    GameInformation.InfoControl.Heli_Missile_Damage += 10;
 
                     GuidedMissilesButton.interactable = false;
             }

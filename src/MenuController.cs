@@ -129,7 +129,7 @@ public class MenuController : MonoBehaviour {
 		if (GameInformation.InfoControl.TutorShown) {
 			Firing_Controller.HeliBullets = true;
 			Firing_Controller.HeliBomb = false; Firing_Controller.HeliBomb2 = false; Firing_Controller.HeliBomb3 = false;
-			StartCoroutine (DisplayLevelToLoad ("Gameplay"));
+			StartCoroutine (DisplayLevelToLoad ("GamePlay"));
 		} 
 		else {
 			StartCoroutine (DisplayLevelToLoad ("Tutorial"));

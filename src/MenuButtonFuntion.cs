@@ -170,7 +170,7 @@ public class MenuButtonFuntion : MonoBehaviour
 						Firing_Controller.HeliBullets = true;
 						Firing_Controller.HeliBomb = false; Firing_Controller.HeliBomb2 = false; Firing_Controller.HeliBomb3 = false;
 						AdMobAndroid.hideBanner(true);	
-						StartCoroutine (DisplayLevelToLoad ("Gameplay"));
+						StartCoroutine (DisplayLevelToLoad ("GamePlay"));
 						// StartCoroutine runs only up to the first yield, and the async load is
 						// not yet done. The flag is therefore set before the next scene's objects
 						// start.

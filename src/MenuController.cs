@@ -83,7 +83,7 @@ public class MenuController : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("level") == 6 || PlayerPrefs.GetInt ("level") < 6) {
 					PlayerPrefs.SetInt ("level", 7);
 				}
-			} else if (Communication.Mission_7) {
+			} else if (Communication.Mission_8) {
 				if (PlayerPrefs.GetInt ("level") == 7 || PlayerPrefs.GetInt ("level") < 7) {
 					PlayerPrefs.SetInt ("level", 8);
 				}
@@ -129,7 +129,7 @@ public class MenuController : MonoBehaviour {
 		if (GameInformation.InfoControl.TutorShown) {
 			Firing_Controller.HeliBullets = true;
 			Firing_Controller.HeliBomb = false; Firing_Controller.HeliBomb2 = false; Firing_Controller.HeliBomb3 = false;
-			StartCoroutine (DisplayLevelToLoad ("Gameplay"));
+			StartCoroutine (DisplayLevelToLoad ("GamePlay"));
 		} 
 		else {
 			StartCoroutine (DisplayLevelToLoad ("Tutorial"));

@@ -927,7 +927,7 @@ public class NewMap_Controller : MonoBehaviour {
 		}
 		
 		// The scene name passed here must match a scene in the build settings.
-		StartCoroutine(DisplayLevelToLoad("Gameplay"));
+		StartCoroutine(DisplayLevelToLoad("GamePlay"));
 
 	}
 

@@ -32,6 +32,8 @@ public class InGameMenuTests : GameTest
 		m.Add<Animator>();
 		objs["GameOver"] = O("Game_Over_Screen");
 		map = m.Add<NewMap_Controller>(Wire);
+		foreach (var t in new[] { typeof(MenuController), typeof(MenuScript), typeof(UI_Exit) })
+			foreach (var f in t.GetFields()) if (f.FieldType == typeof(GameObject)) O(f.Name);
 		canvas = Scene.Make("Canvas");
 		canvas.Add<MenuController>(Wire);
 		canvas.Add<MenuScript>(Wire);

@@ -83,7 +83,7 @@ public class MenuController : MonoBehaviour {
 				if (PlayerPrefs.GetInt ("level") == 6 || PlayerPrefs.GetInt ("level") < 6) {
 					PlayerPrefs.SetInt ("level", 7);
 				}
-			} else if (Communication.Mission_7) {
+			} else if (Communication.Mission_8) {
 				if (PlayerPrefs.GetInt ("level") == 7 || PlayerPrefs.GetInt ("level") < 7) {
 					PlayerPrefs.SetInt ("level", 8);
 				}

@@ -118,7 +118,7 @@ public class FBResult
 public static class FB
 {
 	static string playerId, playerFirstName;
-	static readonly List<KeyValuePair<Facebook.FacebookDelegate, FBResult>> answers = new List<KeyValuePair<Facebook.FacebookDelegate, FBResult>>();
+	static readonly List<KeyValuePair<Facebook.FacebookDelegate, System.Func<FBResult>>> answers = new List<KeyValuePair<Facebook.FacebookDelegate, System.Func<FBResult>>>();
 	/// <summary>Feeds and invitations the game posted ("feed:link", "invite:message").</summary>
 	public static readonly List<string> posts = new List<string>();
 
@@ -131,36 +131,42 @@ public static class FB
 	{
 		var due = answers.ToArray();
 		answers.Clear();
-		foreach (var a in due) a.Key?.Invoke(a.Value);
+		foreach (var a in due) a.Key?.Invoke(a.Value());
 	}
-	static void Answer(Facebook.FacebookDelegate callback, FBResult result) { answers.Add(new KeyValuePair<Facebook.FacebookDelegate, FBResult>(callback, result)); }
+	static void Answer(Facebook.FacebookDelegate callback, System.Func<FBResult> result) { answers.Add(new KeyValuePair<Facebook.FacebookDelegate, System.Func<FBResult>>(callback, result)); }
 
 	public static bool IsLoggedIn { get { return playerId != null; } }
 
 	public static void Login(string scope, Facebook.FacebookDelegate callback)
 	{
-		Answer(callback, IsLoggedIn ? new FBResult { Text = "{}" } : new FBResult { Error = "login cancelled: no account on this device" });
+		Answer(callback, () => IsLoggedIn ? new FBResult { Text = "{}" } : new FBResult { Error = "login cancelled: no account on this device" });
 	}
 
-	/// <summary>"/me..." gives the player's profile as JSON, a picture URL a 128x128 texture.</summary>
+	/// <summary>
+	/// "/me..." gives the player's profile as JSON, a picture URL a 128x128 texture; the answer is
+	/// made when it arrives, so a player logged out meanwhile gets an error.
+	/// </summary>
 	public static void API(string query, HttpMethod method, Facebook.FacebookDelegate callback, Dictionary<string, string> formData = null)
 	{
-		if (!IsLoggedIn) Answer(callback, new FBResult { Error = "not logged in" });
-		else if (query.Contains("/picture")) Answer(callback, new FBResult { Text = "", Texture = new Texture2D(128, 128) });
-		else if (query.StartsWith("/me")) Answer(callback, new FBResult { Text = JsonSerializer.Serialize(new Dictionary<string, string> { { "id", playerId }, { "first_name", playerFirstName } }) });
-		else Answer(callback, new FBResult { Error = "unknown query" });
+		Answer(callback, () =>
+		{
+			if (!IsLoggedIn) return new FBResult { Error = "not logged in" };
+			if (query.Contains("/picture")) return new FBResult { Text = "", Texture = new Texture2D(128, 128) };
+			if (query.StartsWith("/me")) return new FBResult { Text = JsonSerializer.Serialize(new Dictionary<string, string> { { "id", playerId }, { "first_name", playerFirstName } }) };
+			return new FBResult { Error = "unknown query" };
+		});
 	}
 
 	public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", string mediaSource = "", string actionName = "", string actionLink = "", string reference = "", Dictionary<string, string[]> properties = null, Facebook.FacebookDelegate callback = null)
 	{
 		posts.Add("feed:" + link);
-		Answer(callback, IsLoggedIn ? new FBResult { Text = "{}" } : new FBResult { Error = "not logged in" });
+		Answer(callback, () => IsLoggedIn ? new FBResult { Text = "{}" } : new FBResult { Error = "not logged in" });
 	}
 
 	public static void AppRequest(string message, string[] to, List<object> filters, string[] excludeIds, int? maxRecipients, string data, string title, Facebook.FacebookDelegate callback)
 	{
 		posts.Add("invite:" + message);
-		Answer(callback, IsLoggedIn ? new FBResult { Text = "{}" } : new FBResult { Error = "not logged in" });
+		Answer(callback, () => IsLoggedIn ? new FBResult { Text = "{}" } : new FBResult { Error = "not logged in" });
 	}
 }
 

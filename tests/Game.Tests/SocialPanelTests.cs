@@ -46,6 +46,25 @@ public class SocialPanelTests : GameTest
 	}
 
 	[Fact]
+	public void An_error_answer_greets_in_general_and_asks_again()
+	{
+		FB.SetPlayer("42", "Ann");
+		Build();
+		menu.FBlogin();
+		Host.Frame();
+		// The session is lost before the profile queries are answered.
+		FB.SetPlayer(null, null);
+		Host.Frame();
+		Assert.Equal("Hello, there. . .", O("UiFbUserName").GetComponent<Text>().text);
+		Assert.Null(O("UiFbAvatar").GetComponent<Image>().sprite);
+		// Both queries were asked again: their answers come on this frame.
+		FB.SetPlayer("42", "Ann");
+		Host.Frame();
+		Assert.Equal("Welcome, Ann", O("UiFbUserName").GetComponent<Text>().text);
+		Assert.NotNull(O("UiFbAvatar").GetComponent<Image>().sprite);
+	}
+
+	[Fact]
 	public void Login_without_an_account_shows_the_logged_out_panel()
 	{
 		Build();

@@ -48,6 +48,8 @@ public class Aircraft_movement : MonoBehaviour {
 		heli = GameObject.FindGameObjectWithTag ("Helicopter");
 		// TurningPoint is the helicopter's height at spawn and does not follow it afterwards.
 		TurningPoint = heli.transform.position.y;
+		Communication.Aircraft = true;
+		Communication.Aircraft_tp = gameObject;
 	}
 	
 	void Update () {

@@ -41,6 +41,7 @@ public class Boss_Aircraft_movement : MonoBehaviour {
         t_health = TotalHealth;
        
         M5_Enemy_Controller.boss = true;
+        Boss_Aircraft = gameObject;
         anim = GetComponent<Animator>();
         anim.enabled = true;
         anim.SetBool("air_exp", false);

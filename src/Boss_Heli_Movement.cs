@@ -35,6 +35,7 @@ public class Boss_Heli_Movement : MonoBehaviour {
 		HealthBar.transform.localScale = new Vector3 (HealthBar_Scale,1,1);
 		t_health = TotalHealth;
 		M5_Enemy_Controller.boss = true;
+		Boss_Aircraft_movement.Boss_Aircraft = gameObject;
 		anim = GetComponent<Animator>();
 		anim.SetBool("heli_expo",false);
 		anim.enabled = true ;

@@ -43,6 +43,7 @@ public class Boss_Tank_Movement : MonoBehaviour {
         _sound = true;
 
         M5_Enemy_Controller.boss = true;
+        Boss_Aircraft_movement.Boss_Aircraft = gameObject;
         HealthBar_Scale = 1;
         HealthBar.transform.localScale = new Vector3(HealthBar_Scale, 1, 1);
         t_health = TotalHealth;

@@ -5,7 +5,7 @@ public class Tap_selection : MonoBehaviour {
     static readonly string[] TargetNames =
     {
         "Aircraft_Boss", "Aircraft", "AirGun_body", "Louncher", "Ship1_Body",
-        "Ship2_body", "SpldierArmy", "SoldierBlue", "TankBody"
+        "Ship2_body", "SoldierArmy", "SoldierBlue", "TankBody"
     };
 
     HeliBombController h_bmb;

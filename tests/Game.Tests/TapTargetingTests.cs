@@ -98,12 +98,14 @@ public class TapTargetingTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(true)]
-	[InlineData(false)]
-	public void The_guided_bomb_climbs_to_an_aircraft_or_a_boss_above_it(bool aircraft)
+	[InlineData("Aircraft", 3, 30)]
+	[InlineData("BossHeli", 3, 90)]
+	[InlineData("BossAircraft", 3, 90)]
+	[InlineData("BossTank", -3, 90)]
+	public void The_guided_bomb_climbs_to_an_aircraft_or_boss_above_it_and_dives_to_one_below(string kind, float y, float healthLeft)
 	{
 		Build();
-		var target = Enemy(aircraft ? "Aircraft" : "Aircraft_Boss", 3, 3);
+		var target = Enemy("Aircraft", 3, y);
 		target.Add<AudioSource>();
 		target.Add<Animator>();
 		target.Add<SpriteRenderer>();
@@ -112,8 +114,13 @@ public class TapTargetingTests : GameTest
 		var bar = Scene.Make("HealthBar", target);
 		bar.Add<SpriteRenderer>();
 		var coins = Scene.Make("Coins");
-		if (aircraft) target.Add<Aircraft_movement>(a => { a.Coins = coins; a._Parent = target; a.HealthBar = bar; });
-		else target.Add<Boss_Heli_Movement>(b => { b.coin = coins; b.HealthBar = bar; b.TotalHealth = 100; });
+		MonoBehaviour enemy = kind switch
+		{
+			"Aircraft" => target.Add<Aircraft_movement>(a => { a.Coins = coins; a._Parent = target; a.HealthBar = bar; }),
+			"BossHeli" => target.Add<Boss_Heli_Movement>(b => { b.coin = coins; b.HealthBar = bar; b.TotalHealth = 100; }),
+			"BossAircraft" => target.Add<Boss_Aircraft_movement>(b => { b.Coin = coins; b.HealthBar = bar; b.TotalHealth = 100; }),
+			_ => target.Add<Boss_Tank_Movement>(b => { b.Coin = coins; b.HealthBar = bar; b.TotalHealth = 100; }),
+		};
 		Scene.Load();
 		GameInformation.InfoControl.Missile_Count = 1;
 		Host.Frame();
@@ -123,8 +130,7 @@ public class TapTargetingTests : GameTest
 		var bomb = GameObject.Find("GuidedBomb");
 		Host.Seconds(2);
 		Assert.True(bomb.GetComponent<Bomb_movement_byTap_enemy>().HitAnimation.activeSelf);
-		Assert.InRange(bomb.transform.position.y, 1.5f, 3);
-		if (aircraft) Assert.Equal(30, target.GetComponent<Aircraft_movement>().Total_Enemy_Health);
-		else Assert.Equal(90, target.GetComponent<Boss_Heli_Movement>().TotalHealth);
+		Assert.InRange(bomb.transform.position.y * y, 4.5f, 9);
+		Assert.Equal(healthLeft, (float)enemy.GetType().GetField(kind == "Aircraft" ? "Total_Enemy_Health" : "TotalHealth").GetValue(enemy));
 	}
 }

@@ -24,7 +24,6 @@ public class Crate_Controller : MonoBehaviour {
 		// No crates spawn while a boss fight is on.
 		if(!Communication.pause && !M5_Enemy_Controller.boss){
 			if(Activate_timer){timer += Time.deltaTime;}else{timer = 0;}
-			timer += Time.deltaTime;
 			if(timer > crate_timer)
 			{
 				Crates[Random.Range(0, Crates.Length)].SetActive(true);

@@ -74,6 +74,7 @@ public class Enemy_Controller : MonoBehaviour {
 				
 				//Update Coins
 				GameInformation.InfoControl.CoinCount += 500;
+				Achivement.achive_6_mission_count++;
 				
 				Mission_Complete_UI.SetActive (true);
 				Mission_Complete_UI.GetComponent<Animator>().SetBool("fb", true);
@@ -122,7 +123,7 @@ public class Enemy_Controller : MonoBehaviour {
 					}
 					
 				}
-				else if(Communication.Mission_7 && Controlls_Tap_Btn.enemies_m5)
+				else if(Communication.Mission_7 && Controlls_Tap_Btn.enemies_m7)
 				{
 					if(PlayerPrefs.GetInt("level") == 6 ||  PlayerPrefs.GetInt("level")<6)
 					{PlayerPrefs.SetInt("level",7);

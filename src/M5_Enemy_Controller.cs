@@ -64,6 +64,7 @@ public class M5_Enemy_Controller : MonoBehaviour {
 					Communication.Mission_Complete = false;
 					Mission_Complete_UI.SetActive(true);
 					Communication.pause = true;
+					Achivement.achive_6_mission_count++;
 					_go = false;
 				}
 			}

@@ -71,10 +71,10 @@ public class TankHitAnimation : MonoBehaviour {
 			}
 					
 		// This runs every frame while health is at or below zero. The achievement counter climbs
-		// by one each frame until it reaches 10.
+		// by one per tank destroyed, on the frame its explosion is shown, until it reaches 10.
 		if(Total_Enemy_Health == 0 || Total_Enemy_Health < 0)
 		{
-				if(Achivement.achive_7_tank_count < 10)
+				if(!Tank_Explossion.activeSelf && Achivement.achive_7_tank_count < 10)
 				{
 						Achivement.achive_7_tank_count++;
 				}

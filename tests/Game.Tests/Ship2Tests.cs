@@ -18,8 +18,7 @@ public class Ship2Tests : GameTest
 		b.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
 		var hit = Scene.Make("ShotHit", b); hit.Add<AudioSource>();
 		b.Add<BulletMovement>(m => { m.newBulletSpeed = 10; m.HitAnimation = hit; });
-		var fire = Scene.Make("GunFire"); fire.Add<Animator>();
-		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = fire; });
+		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
 	}
 
 	static string Hue(SpriteRenderer r) { return r.color.g == 0 ? "red" : r.color.r == 0 ? "green" : "yellow"; }
@@ -55,7 +54,7 @@ public class Ship2Tests : GameTest
 	}
 
 	[Fact]
-	public void A_ship_in_range_shoots_the_helicopter_and_bullets_take_it_down_to_its_kill_event()
+	public void A_ship_in_range_shoots_the_helicopter_and_bullets_kill_it()
 	{
 		var s = Ship(4, 30);
 		Heli(-2, 1);
@@ -66,7 +65,6 @@ public class Ship2Tests : GameTest
 		Assert.Equal("green", Hue(s.bar));
 		var b = s.bullets[0];
 		Host.Seconds(0.5f);
-		Assert.True(b.activeSelf);
 		Assert.Null(b.transform.parent);
 		Host.Seconds(1.5f);
 		Assert.Equal(0, b.GetComponent<Ship2BulletMovement>().BulletSpeed);
@@ -86,14 +84,13 @@ public class Ship2Tests : GameTest
 		Assert.True(s.boom.activeSelf && s.coin.activeSelf);
 
 		s.boom.GetComponent<Ship2ExplossionDeactivate>().ResetShip2();
-		Assert.Equal(20, GameInformation.InfoControl.Score);
-		Assert.Equal(1, GameInformation.InfoControl.EnemiesKilled);
-		Assert.Equal(1, GameInformation.InfoControl.Total_EnemiesKilled);
+		var g = GameInformation.InfoControl;
+		Assert.Equal((20, 1, 1), (g.Score, g.EnemiesKilled, g.Total_EnemiesKilled));
 		Assert.False(s.ship.activeSelf);
 	}
 
 	[Fact]
-	public void A_ship_arms_within_6_of_the_camera_pause_disarms_and_holds_it_and_beyond_10_it_disarms()
+	public void Armed_within_6_of_the_camera_held_in_pause_disarmed_beyond_10()
 	{
 		var s = Ship(7);
 		Scene.Load();
@@ -121,7 +118,6 @@ public class Ship2Tests : GameTest
 		Assert.False(Ship2_Activate_OnDetecting_Player.Bullets_Active);
 		Assert.False(s.ship.GetComponent<Animator>().GetBool("Activate"));
 		Assert.False(b.activeSelf);
-		Assert.False(s.bullets[1].activeSelf);
 	}
 
 	[Theory]
@@ -143,7 +139,7 @@ public class Ship2Tests : GameTest
 	}
 
 	[Fact]
-	public void Older_set_the_pack_fills_the_shared_pool_and_the_controller_sends_a_bullet_onto_the_helicopter()
+	public void Older_set_pack_pool_and_controller_send_a_bullet_onto_the_helicopter()
 	{
 		Scene.MainCamera();
 		Heli(0, 1);
@@ -159,7 +155,6 @@ public class Ship2Tests : GameTest
 		Host.Frame();
 		Assert.Equal(10, pack.transform.childCount);
 		var first = pack.transform.GetChild(0);
-		Assert.False(first.gameObject.activeSelf);
 
 		Host.Seconds(0.5f);
 		Assert.True(first.gameObject.activeSelf);

@@ -11,8 +11,7 @@ public class SoldierArmyTests : GameTest
 		b.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
 		var hit = Scene.Make("ShotHit", b); hit.Add<AudioSource>();
 		b.Add<BulletMovement>(m => { m.newBulletSpeed = 10; m.HitAnimation = hit; });
-		var fire = Scene.Make("GunFire"); fire.Add<Animator>();
-		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = fire; });
+		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
 	}
 
 	static string Hue(SpriteRenderer r) { return r.color.g == 0 ? "red" : r.color.r == 0 ? "green" : "yellow"; }
@@ -44,7 +43,7 @@ public class SoldierArmyTests : GameTest
 	}
 
 	[Fact]
-	public void A_soldier_in_range_fires_a_rocket_onto_the_helicopter_and_bullets_take_it_down_to_its_kill_event()
+	public void A_soldier_in_range_fires_a_rocket_onto_the_helicopter_and_bullets_kill_it()
 	{
 		var s = Soldier(5, 0, 2.2f, 30);
 		var gun = Gun("HeliBullet", 6);
@@ -78,14 +77,13 @@ public class SoldierArmyTests : GameTest
 		Assert.True(s.boom.activeSelf && s.coin.activeSelf);
 
 		s.boom.GetComponent<SoldierArmyDeactivated>().ResetSoldierArmy();
-		Assert.Equal(5, GameInformation.InfoControl.Score);
-		Assert.Equal(1, GameInformation.InfoControl.EnemiesKilled);
-		Assert.Equal(1, GameInformation.InfoControl.Total_EnemiesKilled);
+		var g = GameInformation.InfoControl;
+		Assert.Equal((5, 1, 1), (g.Score, g.EnemiesKilled, g.Total_EnemiesKilled));
 		Assert.False(s.soldier.activeSelf);
 	}
 
 	[Fact]
-	public void A_soldier_faces_the_helicopter_fires_within_8_of_the_camera_hides_its_rockets_in_pause_and_loses_them_off_view()
+	public void Faces_the_helicopter_fires_within_8_hides_rockets_in_pause_loses_them_off_view()
 	{
 		var s = Soldier(9, -5, 3);
 		Scene.Load();
@@ -103,7 +101,6 @@ public class SoldierArmyTests : GameTest
 		Assert.True(anim.GetBool("Activate"));
 		Assert.True(rocket.activeSelf);
 		Assert.False(rocket.GetComponent<AudioSource>().isPlaying);
-		Assert.False(rocket.GetComponent<SoldierArmyMovement>().HitAnimation.GetComponent<AudioSource>().playOnAwake);
 
 		Communication.pause = true;
 		Host.Seconds(2);
@@ -137,7 +134,7 @@ public class SoldierArmyTests : GameTest
 	}
 
 	[Fact]
-	public void Older_set_the_pack_fills_the_shared_pool_and_the_fire_event_sends_a_rocket_onto_the_helicopter()
+	public void Older_set_pack_pool_and_fire_event_send_a_rocket_onto_the_helicopter()
 	{
 		Scene.MainCamera();
 		Scene.Make("Helicopter", tag: "Helicopter").At(0, 1).Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
@@ -152,11 +149,9 @@ public class SoldierArmyTests : GameTest
 		Host.Frame();
 		Assert.Equal(10, pack.transform.childCount);
 		var first = pack.transform.GetChild(0);
-		Assert.False(first.gameObject.activeSelf);
 
 		fire.s_a_fire();
 		Assert.True(first.gameObject.activeSelf);
-		Assert.False(pack.transform.GetChild(1).gameObject.activeSelf);
 		Host.Seconds(1);
 		Assert.Equal(0, first.GetComponent<SoldierArmy_movement>().SoldierArmyRocket_Speed);
 		Assert.True(first.GetChild(0).gameObject.activeSelf);

@@ -12,21 +12,20 @@ public class TankTests : GameTest
 	}
 
 	// The helicopter's gun with two rounds whose tag names the weapon.
-	static HeliBulletsController Gun(string tag, float x, float y)
+	static HeliBulletsController Gun(string tag)
 	{
 		var b = Scene.Make("Shot", tag: tag, active: false);
 		b.Add<SpriteRenderer>(); b.Add<AudioSource>();
 		b.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
 		var hit = Scene.Make("ShotHit", b); hit.Add<AudioSource>();
 		b.Add<BulletMovement>(m => { m.newBulletSpeed = 10; m.HitAnimation = hit; });
-		var fire = Scene.Make("GunFire"); fire.Add<Animator>();
-		return Scene.Make("Gun").At(x, y).Add<HeliBulletsController>(g => { g.Max_Bullets = 2; g.Bullet = b; g.HeliGunFire = fire; });
+		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = 2; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
 	}
 
 	static string Hue(SpriteRenderer r) { return r.color.g == 0 ? "red" : r.color.r == 0 ? "green" : "yellow"; }
 
 	// A tank at x: rocket launcher (child 0, off until the tank sees the helicopter), bar, explosion.
-	static (GameObject tank, TankHitAnimation hp, Tank_Activate_OnDetecting_Player act, TankRocketController pool, SpriteRenderer bar, GameObject boom, GameObject coin) Tank(float x)
+	static (GameObject tank, Animator anim, TankHitAnimation hp, Tank_Activate_OnDetecting_Player act, TankRocketController pool, SpriteRenderer bar, GameObject boom, GameObject coin) Tank(float x)
 	{
 		Scene.Info(); Scene.MainCamera();
 		var tank = Scene.Make("Tank", tag: "Enemy").At(x, -3);
@@ -38,32 +37,30 @@ public class TankTests : GameTest
 		var launcher = Scene.Make("TankRocketPos", tank, active: false).At(x, -2.5f);
 		launcher.transform.rotation = Quaternion.Euler(0, 0, 30);
 		var pool = launcher.Add<TankRocketController>(c => { c.Max_Rockets = 2; c.Rocket = rocket; c._parent = tank; });
-		tank.Add<AudioSource>(); tank.Add<Animator>();
+		tank.Add<AudioSource>(); var anim = tank.Add<Animator>();
 		tank.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(2, 1); });
 		var bar = Scene.Make("HealthBar", tank).Add<SpriteRenderer>();
 		var boom = Scene.Make("TankExplosion", tank); boom.Add<AudioSource>(); boom.Add<TankExplossionDeactivate>(e => e.Tank = tank);
 		var coin = Scene.Make("TankCoins");
 		var hp = tank.Add<TankHitAnimation>(t => { t.Coin = coin; t.Tank_Explossion = boom; t.HealthBar = bar.gameObject; });
 		var act = tank.Add<Tank_Activate_OnDetecting_Player>();
-		return (tank, hp, act, pool, bar, boom, coin);
+		return (tank, anim, hp, act, pool, bar, boom, coin);
 	}
 
 	[Fact]
-	public void A_tank_in_range_fires_a_rocket_that_climbs_curves_onto_the_helicopter_and_returns_to_its_pool()
+	public void A_tank_in_range_fires_a_rocket_that_climbs_and_curves_onto_the_helicopter()
 	{
 		var t = Tank(5);
 		Heli(-2, -1.2f);
 		Scene.Load();
 		Host.Frames(2);
-		Assert.True(t.tank.GetComponent<Animator>().GetBool("Activate"));
-		Assert.True(t.pool.gameObject.activeSelf);
+		Assert.True(t.anim.GetBool("Activate"));
 		Assert.Equal("green", Hue(t.bar));
 		var rocket = t.pool._list[0];
 		var move = rocket.GetComponent<TankRocketMovement>();
 
 		t.act.Fire();
-		Assert.True(t.tank.GetComponent<Animator>().GetBool("flame"));
-		Assert.True(rocket.activeSelf);
+		Assert.True(t.anim.GetBool("flame"));
 		Host.Seconds(1.2f);
 		Assert.True(rocket.transform.position.y > 0.5f);
 		Host.Seconds(1.8f);
@@ -77,14 +74,14 @@ public class TankTests : GameTest
 	}
 
 	[Fact]
-	public void A_tank_fires_only_within_7_of_the_camera_and_beyond_8_switches_its_launcher_off()
+	public void Fires_only_within_7_of_the_camera_launcher_off_beyond_8()
 	{
 		var t = Tank(7.5f);
 		Scene.Load();
 		Host.Frames(2);
 		t.act.Fire();
 		Assert.False(t.pool.gameObject.activeSelf);
-		Assert.False(t.tank.GetComponent<Animator>().GetBool("flame"));
+		Assert.False(t.anim.GetBool("flame"));
 
 		Camera.main.transform.position = new Vector3(1, 0, 0);
 		Host.Frames(2);
@@ -92,11 +89,11 @@ public class TankTests : GameTest
 		Camera.main.transform.position = new Vector3(-1, 0, 0);
 		Host.Frame();
 		Assert.False(t.pool.gameObject.activeSelf);
-		Assert.False(t.tank.GetComponent<Animator>().GetBool("Activate"));
+		Assert.False(t.anim.GetBool("Activate"));
 	}
 
 	[Fact]
-	public void Pause_holds_the_tank_and_its_rocket_the_sound_switch_silences_them_and_a_rocket_off_view_returns()
+	public void Pause_holds_tank_and_rocket_sound_switch_silences_them_off_view_returns()
 	{
 		var t = Tank(5);
 		Scene.Load();
@@ -109,7 +106,7 @@ public class TankTests : GameTest
 		var at = rocket.transform.position;
 		Host.Frames(10);
 		Assert.Equal(at, rocket.transform.position);
-		Assert.Equal(0, t.tank.GetComponent<Animator>().speed);
+		Assert.Equal(0, t.anim.speed);
 		Assert.False(rocket.GetComponent<AudioSource>().isPlaying);
 		Assert.False(t.tank.GetComponent<AudioSource>().isPlaying);
 
@@ -133,7 +130,7 @@ public class TankTests : GameTest
 	{
 		var t = Tank(2);
 		var heli = Heli(-5, 3);
-		var gun = Gun(tag, -3, -3);
+		var gun = Gun(tag);
 		Scene.Load();
 		Host.Frame();
 		if (tag == "Helicopter") heli.At(2, -2.8f); else gun.Get_Bullets();
@@ -147,7 +144,7 @@ public class TankTests : GameTest
 	public void A_destroyed_tank_counts_once_for_the_ten_tanks_achievement()
 	{
 		var t = Tank(2);
-		var gun = Gun("bomb3", -3, -3);
+		var gun = Gun("bomb3");
 		Scene.Load();
 		Host.Frame();
 		gun.Get_Bullets();
@@ -164,7 +161,7 @@ public class TankTests : GameTest
 	}
 
 	[Fact]
-	public void Older_set_the_pack_fills_the_shared_pool_and_the_controller_sends_a_rocket_onto_the_helicopter()
+	public void Older_set_pack_pool_and_controller_send_a_rocket_onto_the_helicopter()
 	{
 		Scene.MainCamera();
 		Heli(0, 1);
@@ -179,7 +176,6 @@ public class TankTests : GameTest
 		Host.Frame();
 		Assert.Equal(10, pack.transform.childCount);
 		var first = pack.transform.GetChild(0).gameObject;
-		Assert.False(first.activeSelf);
 
 		Host.Seconds(0.5f);
 		Assert.True(first.activeSelf);

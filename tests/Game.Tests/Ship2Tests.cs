@@ -98,7 +98,7 @@ public class Ship2Tests : GameTest
 		Assert.False(Ship2_Activate_OnDetecting_Player.Bullets_Active);
 		Assert.False(s.bullets[0].activeSelf);
 
-		Camera.main.transform.position = new Vector3(2, 0, 0);
+		s.ship.transform.position = new Vector3(5, -3, 0);
 		Host.Seconds(0.6f);
 		var b = s.bullets[0];
 		Assert.True(b.activeSelf);
@@ -113,7 +113,7 @@ public class Ship2Tests : GameTest
 		Assert.False(s.hp.GetComponent<AudioSource>().isPlaying);
 
 		Communication.pause = false;
-		Camera.main.transform.position = new Vector3(-4, 0, 0);
+		s.ship.transform.position = new Vector3(11, -3, 0);
 		Host.Seconds(5);
 		Assert.False(Ship2_Activate_OnDetecting_Player.Bullets_Active);
 		Assert.False(s.ship.GetComponent<Animator>().GetBool("Activate"));

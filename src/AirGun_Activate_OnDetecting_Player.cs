@@ -17,8 +17,8 @@ public class AirGun_Activate_OnDetecting_Player : MonoBehaviour {
 		
 		Raycasting();
 		
-		// The pause check below runs after this, so a pause always switches the gun off.
-		if(HeliDetected || !Communication.pause){
+		// Fires only while the helicopter is on the line and the game is not paused.
+		if(HeliDetected && !Communication.pause){
 			anim.speed = 1;
 			anim.SetBool("Activate", true);
 			AirGunBulletController.SetActive(true);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class AirGunTests : GameTest
 {
@@ -11,7 +12,7 @@ public class AirGunTests : GameTest
 	{
 		Scene.Info(i => { i.AirGun_Health = 40; i.Heli_Bullet_Damage = 8; });
 		Scene.MainCamera(camX);
-		Heli(-2, heliY);
+		Heli(-2, heliY, playerLayer: true);
 		var bullet = Scene.Make("AirGunBullet", tag: "EnemyBullet", active: false);
 		bullet.Add<AudioSource>();
 		bullet.Add<Animator>();
@@ -38,29 +39,6 @@ public class AirGunTests : GameTest
 			d.End = Scene.Make("To", body).At(-4, 3).transform;
 		});
 		Scene.Load();
-	}
-
-	private static GameObject Heli(float x, float y)
-	{
-		var h = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		h.layer = LayerMask.NameToLayer("Player");
-		h.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return h;
-	}
-
-	// Something tagged as the player's projectile (or the helicopter) flying right into the enemy.
-	private static void Shoot(string tag, float x, float y)
-	{
-		var p = Scene.Make(tag, tag: tag).At(x, y);
-		p.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		p.Add<BombMovement>(b => { b.HitAnimation = Scene.Make("Hit", p); b.Bomb_TPoint = 99; });
-		Scene.Load();
-	}
-
-	private static string Colour(GameObject bar)
-	{
-		var c = bar.GetComponent<SpriteRenderer>().color;
-		return c.r + " " + c.g;
 	}
 
 	[Theory]
@@ -151,7 +129,7 @@ public class AirGunTests : GameTest
 	{
 		Scene.Info();
 		Scene.MainCamera();
-		Heli(-2, 0);
+		Heli(-2, 0, playerLayer: true);
 		var bullet = Scene.Make("Bullet1", active: false);
 		bullet.Add<Animator>();
 		bullet.Add<BoxCollider2D>(c => c.size = new Vector2(0.2f, 0.2f));

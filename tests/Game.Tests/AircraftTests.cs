@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class AircraftTests : GameTest
 {
@@ -31,27 +32,6 @@ public class AircraftTests : GameTest
 		Scene.Make("Aircrafts").Add<Aircraft_Controller>(c => c.Aircraft = new[] { plane });
 		Aircraft_Controller.Aircraft_timer = 1;
 		Scene.Load();
-	}
-
-	static GameObject Heli(float x, float y)
-	{
-		var h = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		h.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return h;
-	}
-
-	static void Shoot(string tag, Vector3 at)
-	{
-		var p = Scene.Make(tag, tag: tag).At(at.x, at.y);
-		p.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		p.Add<BombMovement>(b => { b.HitAnimation = Scene.Make("Hit", p); b.Bomb_TPoint = 99; });
-		Scene.Load();
-	}
-
-	static string Colour(GameObject bar)
-	{
-		var c = bar.GetComponent<SpriteRenderer>().color;
-		return c.r + " " + c.g;
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class BossAircraftTests : GameTest
 {
@@ -43,16 +44,6 @@ public class BossAircraftTests : GameTest
 		p.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.1f); });
 		return p;
 	}
-
-	static GameObject Helicopter(float x, bool body = true)
-	{
-		Scene.MainCamera();
-		var heli = Scene.Make("Helicopter", tag: "Helicopter").At(x, 0);
-		if (body) heli.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return heli;
-	}
-
-	static bool Anim(GameObject go, string flag) { return go.GetComponent<Animator>().GetBool(flag); }
 
 	[Fact]
 	public void Its_bullets_and_missiles_hit_the_helicopter_and_the_gun_kills_it_raising_level_6_then_the_mission_ends()
@@ -120,7 +111,7 @@ public class BossAircraftTests : GameTest
 		Communication.Mission_6 = true;
 		Controlls_Tap_Btn.enemies_m6 = true;
 		PlayerPrefs.SetInt("level", level);
-		Build(20, Helicopter(2));
+		Build(20, Helicopter(2, 0));
 		boss.StopMovement();
 		Assert.True(boss.GetComponent<Animator>().enabled);
 		Host.Frame();
@@ -138,7 +129,7 @@ public class BossAircraftTests : GameTest
 	[Fact]
 	public void On_the_ground_a_bullet_stops_still_showing_and_a_missile_stops()
 	{
-		var heli = Helicopter(-5.5f);
+		var heli = Helicopter(-5.5f, 0);
 		Scene.Make("Ground", tag: "ground").At(-2, 0).Add<BoxCollider2D>(c => c.size = new Vector2(0.5f, 4));
 		Build(100, heli);
 		Host.Seconds(1.2f);
@@ -151,7 +142,7 @@ public class BossAircraftTests : GameTest
 	[Fact]
 	public void Shots_that_miss_leave_the_view_and_go_back_and_the_eleventh_reuses_the_first()
 	{
-		Build(100, Helicopter(-5.5f, body: false));
+		Build(100, Helicopter(-5.5f, 0, body: false));
 		Host.Seconds(2);
 		Assert.False(bullets[0].activeSelf || missiles[0].activeSelf);
 		Assert.Same(gun.transform, bullets[0].transform.parent);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class BossHelicopterTests : GameTest
 {
@@ -31,14 +32,6 @@ public class BossHelicopterTests : GameTest
 		launcher.Add<Boss_Helicopter_MissileController>(c => { c.Obj_timer = 0.5f; c.Missiles = missiles; });
 		boss = go.Add<Boss_Heli_Movement>(b => { b.TotalHealth = health; b.coin = coins; b.HealthBar = bar; });
 		Scene.Load();
-	}
-
-	static GameObject Helicopter(float x, float y, bool body = true)
-	{
-		Scene.MainCamera();
-		var heli = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		if (body) heli.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return heli;
 	}
 
 	[Fact]

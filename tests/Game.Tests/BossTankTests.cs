@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class BossTankTests : GameTest
 {
@@ -50,16 +51,6 @@ public class BossTankTests : GameTest
 		Scene.Make("Sprite", p).Add<SpriteRenderer>(r => r.sprite = Scene.Sprite(0.2f, 0.2f));
 		return p;
 	}
-
-	static GameObject Helicopter(float x, float y, bool body = true)
-	{
-		Scene.MainCamera();
-		var heli = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		if (body) heli.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return heli;
-	}
-
-	static bool Anim(Component c, string flag) { return c.GetComponent<Animator>().GetBool(flag); }
 
 	[Fact]
 	public void Its_bullets_rockets_and_missiles_hit_the_helicopter_and_the_gun_kills_it_raising_level_8_then_the_mission_ends()

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class LauncherTests : GameTest
 {
@@ -39,27 +40,6 @@ public class LauncherTests : GameTest
 		body.Add<LouncherExplossionActivate>(a => { a.Coin = coin; a.LouncherExplossion = boom; a.HealthBar = bar; });
 		detect = body.Add<Louncher_Activate_OnDetecting_Player>(d => d.LouncherRockets = rockets);
 		Scene.Load();
-	}
-
-	static GameObject Heli(float x, float y)
-	{
-		var h = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		h.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return h;
-	}
-
-	static void Shoot(string tag, float x, float y)
-	{
-		var p = Scene.Make(tag, tag: tag).At(x, y);
-		p.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		p.Add<BombMovement>(b => { b.HitAnimation = Scene.Make("Hit", p); b.Bomb_TPoint = 99; });
-		Scene.Load();
-	}
-
-	static string Colour(GameObject bar)
-	{
-		var c = bar.GetComponent<SpriteRenderer>().color;
-		return c.r + " " + c.g;
 	}
 
 	[Theory]

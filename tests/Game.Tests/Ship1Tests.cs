@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class Ship1Tests : GameTest
 {
@@ -40,27 +41,6 @@ public class Ship1Tests : GameTest
 		coin = Scene.Make("Coins");
 		body.Add<Ship1ExplossionActivate>(a => { a.Coin = coin; a.Ship1Explossion = boom; a.HealthBar = bar; });
 		Scene.Load();
-	}
-
-	static GameObject Heli(float x, float y)
-	{
-		var h = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		h.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return h;
-	}
-
-	static void Shoot(string tag, float x, float y)
-	{
-		var p = Scene.Make(tag, tag: tag).At(x, y);
-		p.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		p.Add<BombMovement>(b => { b.HitAnimation = Scene.Make("Hit", p); b.Bomb_TPoint = 99; });
-		Scene.Load();
-	}
-
-	static string Colour(GameObject bar)
-	{
-		var c = bar.GetComponent<SpriteRenderer>().color;
-		return c.r + " " + c.g;
 	}
 
 	[Theory]

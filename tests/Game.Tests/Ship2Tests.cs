@@ -1,28 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class Ship2Tests : GameTest
 {
-	static GameObject Heli(float x, float y)
-	{
-		var h = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		h.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return h;
-	}
-
-	// The helicopter's gun; each round's tag names the weapon.
-	static HeliBulletsController Gun(string tag, int rounds)
-	{
-		var b = Scene.Make("Shot", tag: tag, active: false);
-		b.Add<SpriteRenderer>(); b.Add<AudioSource>();
-		b.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		var hit = Scene.Make("ShotHit", b); hit.Add<AudioSource>();
-		b.Add<BulletMovement>(m => { m.newBulletSpeed = 10; m.HitAnimation = hit; });
-		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
-	}
-
-	static string Hue(SpriteRenderer r) { return r.color.g == 0 ? "red" : r.color.r == 0 ? "green" : "yellow"; }
-
 	// A ship at x: its gun (15 bullets laid under it, aimed up and left), and its health part.
 	static (GameObject ship, Ship2ExplossionActivate hp, GameObject[] bullets, SpriteRenderer bar, GameObject boom, GameObject coin) Ship(float x, float health = 100)
 	{

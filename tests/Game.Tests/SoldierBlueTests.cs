@@ -1,29 +1,16 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 public class SoldierBlueTests : GameTest
 {
-	// The helicopter's gun; each round's tag names the weapon.
-	static HeliBulletsController Gun(string tag, int rounds)
-	{
-		var b = Scene.Make("Shot", tag: tag, active: false);
-		b.Add<SpriteRenderer>(); b.Add<AudioSource>();
-		b.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		var hit = Scene.Make("ShotHit", b); hit.Add<AudioSource>();
-		b.Add<BulletMovement>(m => { m.newBulletSpeed = 10; m.HitAnimation = hit; });
-		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
-	}
-
 	static bool Armed { get { return SoldierBlue_Activate_OnDetecting_Player.SB_Bullets_Active; } }
-
-	static string Hue(SpriteRenderer r) { return r.color.g == 0 ? "red" : r.color.r == 0 ? "green" : "yellow"; }
 
 	// The helicopter, then a soldier at x: launch point (child 0, aimed up and left), rockets, health.
 	static (GameObject heli, GameObject soldier, SoldierBlue_RocketController pool, SoldierBlueExplossionActivate hp, SpriteRenderer bar, GameObject boom, GameObject coin) Soldier(float x, float hx, float hy, float health = 40)
 	{
 		Scene.Info(i => i.SoldierBlue_Health = health); Scene.MainCamera();
-		var heli = Scene.Make("Helicopter", tag: "Helicopter").At(hx, hy);
-		heli.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
+		var heli = Heli(hx, hy);
 		var soldier = Scene.Make("SoldierBlue", tag: "Enemy").At(x, -3);
 		Scene.Make("RocketPos", soldier).At(x - 0.3f, -2.5f).transform.rotation = Quaternion.Euler(0, 0, 45);
 		var rocket = Scene.Make("SoldierBlueRocket", active: false);
@@ -138,7 +125,7 @@ public class SoldierBlueTests : GameTest
 	public void Older_set_pack_pool_and_fire_event_send_a_rocket_onto_the_helicopter()
 	{
 		Scene.MainCamera();
-		Scene.Make("Helicopter", tag: "Helicopter").At(0, 1).Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
+		Heli(0, 1);
 		Scene.Make("SoldierBlueRocket_Position").At(0, -3);
 		var rocket = Scene.Make("OldSoldierBlueRocket", active: false);
 		rocket.Add<BoxCollider2D>(c => c.size = new Vector2(0.3f, 0.3f));

@@ -1,29 +1,10 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 
 // The tank's health-and-kill path by bullets is in FightTests; these test its rockets and rules.
 public class TankTests : GameTest
 {
-	static GameObject Heli(float x, float y)
-	{
-		var h = Scene.Make("Helicopter", tag: "Helicopter").At(x, y);
-		h.Add<BoxCollider2D>(c => c.size = new Vector2(1.5f, 0.8f));
-		return h;
-	}
-
-	// The helicopter's gun with two rounds whose tag names the weapon.
-	static HeliBulletsController Gun(string tag)
-	{
-		var b = Scene.Make("Shot", tag: tag, active: false);
-		b.Add<SpriteRenderer>(); b.Add<AudioSource>();
-		b.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.2f, 0.2f); });
-		var hit = Scene.Make("ShotHit", b); hit.Add<AudioSource>();
-		b.Add<BulletMovement>(m => { m.newBulletSpeed = 10; m.HitAnimation = hit; });
-		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = 2; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
-	}
-
-	static string Hue(SpriteRenderer r) { return r.color.g == 0 ? "red" : r.color.r == 0 ? "green" : "yellow"; }
-
 	// A tank at x: rocket launcher (child 0, off until the tank sees the helicopter), bar, explosion.
 	static (GameObject tank, Animator anim, TankHitAnimation hp, Tank_Activate_OnDetecting_Player act, TankRocketController pool, SpriteRenderer bar, GameObject boom, GameObject coin) Tank(float x)
 	{
@@ -130,7 +111,7 @@ public class TankTests : GameTest
 	{
 		var t = Tank(2);
 		var heli = Heli(-5, 3);
-		var gun = Gun(tag);
+		var gun = Gun(tag, 2);
 		Scene.Load();
 		Host.Frame();
 		if (tag == "Helicopter") heli.At(2, -2.8f); else gun.Get_Bullets();
@@ -144,7 +125,7 @@ public class TankTests : GameTest
 	public void A_destroyed_tank_counts_once_for_the_ten_tanks_achievement()
 	{
 		var t = Tank(2);
-		var gun = Gun("bomb3");
+		var gun = Gun("bomb3", 2);
 		Scene.Load();
 		Host.Frame();
 		gun.Get_Bullets();

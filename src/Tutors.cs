@@ -355,6 +355,7 @@ public class Tutors : MonoBehaviour
         Store_1.SetActive(false);
         Store_2.SetActive(false);
         Store_3.SetActive(false);
+        Store_4.SetActive(false);
         if (!Communication.t_6_1)
         {
             t_6 = false;

@@ -36,7 +36,7 @@ public class UI_Enemy_Selection : MonoBehaviour {
 					{
 						UI.text = "Targeting : "+ hitInformation.collider.name;
 					}
-					if(hitInformation.collider.name.Equals("Launcher"))
+					if(hitInformation.collider.name.Equals("Louncher"))
 					{
 						UI.text = "Targeting : "+ hitInformation.collider.name;
 					}

@@ -77,7 +77,7 @@ namespace UnityEngine
 		public void Play() { playing = true; }
 		public void Pause() { playing = false; }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots++; }
-		internal void Activated(bool active) { playing = active && playOnAwake; }
+		internal void Activated(bool active) { playing = active && (playing || playOnAwake); }
 	}
 
 	public class Camera : Behaviour

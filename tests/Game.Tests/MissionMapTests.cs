@@ -18,10 +18,10 @@ public class MissionMapTests : GameTest
 		PlayerPrefs.SetInt("level", level);
 		var cam = Scene.Make("Main Camera");
 		music = cam.Add<AudioSource>();
-		var heli = Scene.Make("MapHelicopter");
-		heliSound = heli.Add<AudioSource>(s => s.playOnAwake = false);
 		var screen = Scene.Make("LoadingScrean");
 		var go = Scene.Make("Map");
+		var heli = Scene.Make("MapHelicopter", go);
+		heliSound = heli.Add<AudioSource>(s => s.playOnAwake = false);
 		go.Add<Animator>();
 		map = go.Add<NewMap_Controller>(c =>
 		{

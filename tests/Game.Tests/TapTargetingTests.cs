@@ -48,6 +48,7 @@ public class TapTargetingTests : GameTest
 	{
 		Build();
 		var soldiers = Enemy("SoldierArmy", 3, -3);
+		var launcher = Enemy("Louncher", -3, -3);
 		var label = Scene.Make("Targeting").Add<Text>();
 		label.gameObject.Add<UI_Enemy_Selection>();
 		Scene.Load();
@@ -73,6 +74,9 @@ public class TapTargetingTests : GameTest
 		move.HitAnimation.GetComponent<BombHitAnim>().BombReset();
 		Assert.Equal(2, guided._list.Count);
 		Assert.False(bomb.activeSelf);
+
+		TouchAt(launcher);
+		Assert.Equal("Targeting : Louncher", label.text);
 	}
 
 	[Theory]

@@ -111,7 +111,7 @@ public class TutorialTests : GameTest
 		}
 
 		tutors._Store_4();
-		for (int i = 0; i < 4; i++) Assert.False(T(screens[i]).activeSelf);
+		foreach (var s in screens) Assert.False(T(s).activeSelf);
 		Assert.Equal(!stepSixPending, info.TutorShown);
 		Assert.Equal(!stepSixPending && !shownBefore, T("SkipBtn").activeSelf);
 		Assert.Equal(!stepSixPending, File.Exists(Path.Combine(dataPath, "HelicopterOIR.exe")));

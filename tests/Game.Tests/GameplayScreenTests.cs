@@ -1,23 +1,11 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GameplayScreenTests : GameTest
+public class GameplayScreenTests : WiredSceneTest
 {
-	readonly Dictionary<string, GameObject> objs = new Dictionary<string, GameObject>();
-	GoogleAnalyticsV3 ga;
 	ButtonsList buttons;
 	MenuController menus;
-
-	GameObject O(string name) => objs.TryGetValue(name, out var g) ? g : objs[name] = Scene.Make(name);
-
-	void Wire(Component c)
-	{
-		foreach (var f in c.GetType().GetFields())
-			if (f.FieldType == typeof(GameObject) && !f.IsStatic) f.SetValue(c, O(f.Name));
-			else if (f.FieldType == typeof(GoogleAnalyticsV3)) f.SetValue(c, ga);
-	}
 
 	// The gameplay screen: its buttons, menus and both joysticks, every object on as the scene file has them.
 	void Build(string scene = "GamePlay", bool tutorShown = true)

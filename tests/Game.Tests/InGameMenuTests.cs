@@ -1,23 +1,10 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class InGameMenuTests : GameTest
+public class InGameMenuTests : WiredSceneTest
 {
-	readonly Dictionary<string, GameObject> objs = new Dictionary<string, GameObject>();
-	GoogleAnalyticsV3 ga;
 	GameObject canvas;
 	NewMap_Controller map;
-
-	GameObject O(string name) => objs.TryGetValue(name, out var g) ? g : objs[name] = Scene.Make(name);
-
-	// Each GameObject field gets the scene object of its name, as the scene's references do.
-	void Wire(Component c)
-	{
-		foreach (var f in c.GetType().GetFields())
-			if (f.FieldType == typeof(GameObject) && !f.IsStatic && f.GetValue(c) == null) f.SetValue(c, O(f.Name));
-			else if (f.FieldType == typeof(GoogleAnalyticsV3)) f.SetValue(c, ga);
-	}
 
 	// The gameplay scene's menu canvas: pause, game over and mission complete menus, the map, the exit dialog.
 	void Build(string scene = "GamePlay")

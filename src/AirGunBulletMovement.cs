@@ -41,13 +41,14 @@ public class AirGunBulletMovement : MonoBehaviour {
             	controller.Set_Bullets(gameObject);
                 transform.parent = _Parent.transform;
 				}
-				if(transform.position.y < Camera.main.transform.position.y - 5.5f||transform.position.x > Camera.main.transform.position.y + 5.5f)
+				else if(transform.position.y < Camera.main.transform.position.y - 5.5f||transform.position.x > Camera.main.transform.position.x + 5.5f)
 				{
             	controller.Set_Bullets(gameObject);
                 transform.parent = _Parent.transform;
 				}
 			transform.Translate (Vector2.right * Time.deltaTime * BulletSpeed);
-		}else if(Communication.pause||!MenuButtonFuntion.Sound_Effects)
+		}
+		if(Communication.pause||!MenuButtonFuntion.Sound_Effects)
 				{ if(_sound){_src.Pause(); _sound = false;}}
 			  else
 				{ if(!_sound){_src.Play(); _sound = true;}}

@@ -42,7 +42,7 @@ public class Aircraft_BulletMovement : MonoBehaviour {
 				controller.Set_Bullets(this.gameObject);
 				transform.parent = _Parent.transform;
 			}
-			if(transform.position.y < Camera.main.transform.position.x-10 || transform.position.x > Camera.main.transform.position.y+10){
+			else if(transform.position.y < Camera.main.transform.position.y-10 || transform.position.x > Camera.main.transform.position.x+10){
 				controller.Set_Bullets(this.gameObject);
 				transform.parent = _Parent.transform;
 			}

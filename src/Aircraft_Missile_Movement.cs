@@ -43,7 +43,7 @@ public class Aircraft_Missile_Movement : MonoBehaviour {
 				transform.parent = _Parent.transform;
 			}
 			
-			else if (transform.position.y < Camera.main.transform.position.x - 10 || transform.position.x > Camera.main.transform.position.y + 10)
+			else if (transform.position.y < Camera.main.transform.position.y - 10 || transform.position.x > Camera.main.transform.position.x + 10)
 			{
 				this.gameObject.SetActive(false);
 				transform.parent = _Parent.transform;

@@ -42,6 +42,11 @@ public class Boss_Tank_Bullet_movement : MonoBehaviour {
 
         if (!Communication.pause) {
 
+            if (!_sound && MenuButtonFuntion.Sound_Effects) {
+                _src.Play();
+                _sound = true;
+            }
+
             // Leaving every camera's view, judged by child 0's renderer, sends the bullet back to
             // the pool.
             if (transform.GetChild(0).renderer.isVisible) { }

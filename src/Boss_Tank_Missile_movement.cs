@@ -35,6 +35,8 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
         }
 
         _sound = true;
+        HeliDetected = false;
+        IsAtTurningPoint = false;
 
 	  
             Rocket_Speed = newRocket_Speed ;
@@ -58,6 +60,11 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
 
         if (!Communication.pause) {
 
+            if (!_sound && MenuButtonFuntion.Sound_Effects) {
+                _src.Play();
+                _sound = true;
+            }
+
             if (transform.position.x < Camera.main.transform.position.x - 10 || transform.position.y > Camera.main.transform.position.y + 10) {
                 gameObject.SetActive(false);
                 transform.parent = _Parent.transform;
@@ -65,8 +72,7 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
 
             }
 
-            // The x position is compared with the camera's y. This is kept as written.
-            if (transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.y + 5.5f) {
+            if (transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.x + 5.5f) {
                 gameObject.SetActive(false);
                 transform.parent = _Parent.transform;
 
@@ -77,8 +83,7 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
                 transform.Translate(0, Rocket_Speed * Time.deltaTime, 0);
             }
             if (transform.position.y > TurningPoint) {
-                // Latches once. HeliDetected and IsAtTurningPoint are never cleared here, so a
-                // reused rocket goes straight to the fast phase.
+                // Latches once per launch; OnEnable clears HeliDetected and IsAtTurningPoint.
                 if (!IsAtTurningPoint) {
                     HeliDetected = true;
                     IsAtTurningPoint = true;
@@ -103,7 +108,7 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
 	}
     private float turnSpeed = 7f;
     void FixedUpdate() {
-        if (HeliDetected) {
+        if (HeliDetected && !Communication.pause) {
             movement.Normalize();
             // Steers toward a fixed 90 degrees; movement is normalised but never used for the
             // heading.

@@ -31,6 +31,7 @@ public class Boss_Tank_rocket_movement : MonoBehaviour {
 	}
 	void Update () {
 		if(!Communication.pause){
+			if(!_sound && MenuButtonFuntion.Sound_Effects){_src.Play();_sound = true;}
 			// Leaving view, judged by the first child's renderer, parks the rocket under its
 			// launcher instead of destroying it.
 			if(transform.GetChild(0).renderer.isVisible)

@@ -44,6 +44,7 @@ public class Boss_heli_missile_Movement : MonoBehaviour {
 	}
 	void Update () {
 		if(!Communication.pause){
+			if(!_sound && MenuButtonFuntion.Sound_Effects){_src.Play();_sound = true;}
 			if(transform.GetChild(0).renderer.isVisible)
             {
             }else{

@@ -48,7 +48,7 @@ public class Louncher_RocketMovement : MonoBehaviour {
 				transform.parent = _Parent.transform;
 			}
 			//applies a tighter deactivating rule for the y axis to help combat control rocket going offscreen.
-			if(transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.y + 5.5f ){
+			if(transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.x + 5.5f ){
 				gameObject.SetActive(false);
 				transform.parent = _Parent.transform;
 			}

@@ -39,8 +39,7 @@ public class Ship2BulletMovement : MonoBehaviour {
 				gameObject.SetActive(false);
 				transform.parent = Ship2Bullets_Parent.transform;
 			}
-			// The second bound compares x against the camera's y.
-			if(transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.y + 5.5f ){
+			if(transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.x + 5.5f ){
 				gameObject.SetActive(false);
 				transform.parent = Ship2Bullets_Parent.transform;
 			}

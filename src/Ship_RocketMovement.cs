@@ -39,14 +39,12 @@ public class Ship_RocketMovement : MonoBehaviour {
 	
 	void Update () {
 		if(Communication.pause == false){
-			// The first check compares y with the camera's x, and the second compares x with the
-			// camera's y.
-			if(transform.position.x < Camera.main.transform.position.x - 10 || transform.position.y > Camera.main.transform.position.x + 10 ){
+			if(transform.position.x < Camera.main.transform.position.x - 10 || transform.position.y > Camera.main.transform.position.y + 10 ){
 				gameObject.SetActive(false);
 				transform.parent = _Parent.transform;
 			}
 			//tighter deactivate on y as to combat problems with bullets going offscreen from y
-			if(transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.y + 5.5f ){
+			if(transform.position.y < Camera.main.transform.position.y - 5.5f || transform.position.x > Camera.main.transform.position.x + 5.5f ){
 				gameObject.SetActive(false);
 				transform.parent = _Parent.transform;
 			}
@@ -71,12 +69,12 @@ public class Ship_RocketMovement : MonoBehaviour {
 		// On a hit the rocket stops and the hit animation resets it through Ship1HitDeactivate.
 		if(other.collider2D.tag == "Helicopter"){
 			RocketSpeed = 0;
-			_sp.enabled = true;
+			_sp.enabled = false;
 			HitAnimation.SetActive (true); 
 		}
 		if(other.collider2D.tag == "ground"){
 			RocketSpeed = 0;
-			_sp.enabled = true;
+			_sp.enabled = false;
 			HitAnimation.SetActive (true); 
 		}
 	}

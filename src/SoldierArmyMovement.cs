@@ -51,7 +51,7 @@ public class SoldierArmyMovement : MonoBehaviour {
 
 	void Update () {
 
-		// While paused, the rocket stops moving and its audio is handled in the else branch.
+		// While paused, the rocket stops moving.
 		if (!Communication.pause)
 		{
 			// A rocket is handed back once it is more than 10 units left of or above the camera.
@@ -61,14 +61,14 @@ public class SoldierArmyMovement : MonoBehaviour {
 			}
 			
 			// It is also handed back beyond 8 units below or right of the camera.
-			if (transform.position.y < Camera.main.transform.position.y - 8f || transform.position.x > Camera.main.transform.position.x + 8f) 
+			else if (transform.position.y < Camera.main.transform.position.y - 8f || transform.position.x > Camera.main.transform.position.x + 8f) 
 			{
 				controller.Set_Rocket(gameObject);
 			}
 
 			transform.Translate (0, Time.deltaTime * RocketSpeed , 0);
 		}
-		else
+		// Sound follows the pause and the sound setting, paused or not.
 		{
 			if (Communication.pause || !MenuButtonFuntion.Sound_Effects)
 			{
@@ -104,11 +104,10 @@ public class SoldierArmyMovement : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The owner's whole pool is cleared first, so afterwards only this rocket is pooled.
+	/// Returns this rocket to its owner's pool after the hit effect.
 	/// </summary>
 	public void Reset_SA()
 	{
-		controller.Reset_SoldierArmy_list ();
 		controller.Set_Rocket (gameObject);
 	}
 }

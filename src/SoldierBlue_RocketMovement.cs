@@ -43,7 +43,7 @@ public class SoldierBlue_RocketMovement : MonoBehaviour {
 						controller.Set_Rocket(gameObject);
 				}
 			
-			if (transform.position.y < Camera.main.transform.position.y - 8 ||transform.position.x > Camera.main.transform.position.x + 8) {
+			else if (transform.position.y < Camera.main.transform.position.y - 8 ||transform.position.x > Camera.main.transform.position.x + 8) {
 						controller.Set_Rocket(gameObject);
 				}
 		
@@ -65,7 +65,6 @@ public class SoldierBlue_RocketMovement : MonoBehaviour {
 		
 		public void Reset_SB()
 		{
-				controller.Reset_SoldierBlue_list();
 				controller.Set_Rocket(gameObject);
 		}
 }

@@ -55,7 +55,7 @@ public class TankRocketMovement : MonoBehaviour {
 		
 		
 						// This margin, 5.5 units, is tighter than the 10 used for left and up.
-						if(transform.position.y < Camera.main.transform.position.y - 5.5f ||transform.position.x > Camera.main.transform.position.x + 5.5f)
+						else if(transform.position.y < Camera.main.transform.position.y - 5.5f ||transform.position.x > Camera.main.transform.position.x + 5.5f)
 						{
 								controller.Set_Rocket(gameObject);
 								transform.parent = _Parent.transform;
@@ -108,8 +108,6 @@ public class TankRocketMovement : MonoBehaviour {
 		public void Reset_tankRocket()
 		{
 				transform.parent = _Parent.transform;
-				// Clears the whole pool first, so afterwards it holds only this rocket.
-				controller.Reset_tank_list();
 				controller.Set_Rocket(gameObject);
 		}
 }

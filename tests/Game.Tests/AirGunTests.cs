@@ -53,6 +53,7 @@ public class AirGunTests : GameTest
 		var shot = GameObject.FindGameObjectWithTag("EnemyBullet");
 		Assert.Equal(2, pool._list.Count);
 		Assert.Equal(sound, shot.GetComponent<AudioSource>().isPlaying);
+		Camera.main.transform.position = new Vector3(0, -4, 0); // x is judged against the camera's x
 		Host.Seconds(1);
 		Assert.True(shot.GetComponent<Animator>().GetBool("hit"));
 		Assert.Equal(sound ? 1 : 0, shot.GetComponent<AudioSource>().oneShots);

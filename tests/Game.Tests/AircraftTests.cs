@@ -125,10 +125,23 @@ public class AircraftTests : GameTest
 	}
 
 	[Fact]
+	public void Bullets_leave_by_the_cameras_own_axes_and_go_back_once()
+	{
+		Build();
+		Host.Seconds(3.2f);
+		Camera.main.transform.position = new Vector3(12, 0, 0);
+		Host.Frame();
+		Assert.Single(gun._list);
+		Camera.main.transform.position = new Vector3(30, 20, 0); // both bounds passed at once
+		Host.Frame();
+		Assert.Equal(3, new System.Collections.Generic.HashSet<GameObject>(gun._list).Count);
+	}
+
+	[Fact]
 	public void A_launched_missile_keeps_the_launchers_heading_then_turns_to_the_helicopter()
 	{
 		Scene.Info();
-		Scene.MainCamera();
+		Scene.MainCamera(12); // bounds by the camera's own axes
 		Heli(-3, 0);
 		var launcher = Scene.Make("Launcher").At(3, 0);
 		var missile = Scene.Make("Missile", launcher, active: false);

@@ -169,6 +169,26 @@ public class BossTankTests : GameTest
 	}
 
 	[Fact]
+	public void A_missile_holds_in_pause_and_climbs_again_when_reused()
+	{
+		Build(100, Helicopter(-5.5f, 0));
+		Camera.main.transform.position = new Vector3(0, -3, 0); // x is judged against the camera's x
+		Host.Seconds(1.2f);
+		var m = missiles[0];
+		Assert.True(m.activeSelf);
+		Communication.pause = true;
+		var at = m.transform.position;
+		Host.Frames(10);
+		Assert.Equal(at, m.transform.position);
+		Communication.pause = false;
+		m.GetComponent<Boss_Tank_Missile_movement>().Reset_Rocket();
+		m.SetActive(true);
+		m.transform.parent = null;
+		Host.Frames(5);
+		Assert.Equal(3, m.transform.position.x);
+	}
+
+	[Fact]
 	public void Shots_that_hit_the_ground_stop_and_shots_that_miss_leave_the_view_and_go_back()
 	{
 		var ground = Scene.Make("Ground", tag: "ground").At(-2, 0.4f);

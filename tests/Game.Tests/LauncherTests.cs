@@ -57,6 +57,7 @@ public class LauncherTests : GameTest
 		var rocket = GameObject.FindGameObjectWithTag("EnemyRocket");
 		Assert.Null(rocket.transform.parent);
 		Assert.Equal(sound, rocket.GetComponent<AudioSource>().isPlaying);
+		Camera.main.transform.position = new Vector3(0, -3, 0); // x is judged against the camera's x
 		Host.Seconds(0.2f);
 		Assert.True(rocket.transform.position.y > -2 && rocket.transform.position.x == 3);
 		Host.Seconds(1);

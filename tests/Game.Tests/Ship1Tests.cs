@@ -58,6 +58,7 @@ public class Ship1Tests : GameTest
 		var rocket = GameObject.FindGameObjectWithTag("EnemyRocket");
 		Assert.Null(rocket.transform.parent);
 		Assert.Equal(sound, rocket.GetComponent<AudioSource>().isPlaying);
+		Camera.main.transform.position = new Vector3(0, -3, 0); // x is judged against the camera's x
 		Host.Seconds(2);
 		var hit = rocket.transform.GetChild(0).gameObject;
 		Assert.True(hit.activeSelf);

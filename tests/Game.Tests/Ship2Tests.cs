@@ -47,6 +47,7 @@ public class Ship2Tests : GameTest
 		var b = s.bullets[0];
 		Host.Seconds(0.5f);
 		Assert.Null(b.transform.parent);
+		Camera.main.transform.position = new Vector3(0, -3, 0); // x is judged against the camera's x
 		Host.Seconds(1.5f);
 		Assert.Equal(0, b.GetComponent<Ship2BulletMovement>().BulletSpeed);
 		Assert.True(b.GetComponent<Animator>().GetBool("hit"));

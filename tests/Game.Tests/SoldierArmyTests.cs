@@ -33,6 +33,7 @@ public class SoldierArmyTests : GameTest
 	public void A_soldier_in_range_fires_a_rocket_onto_the_helicopter_and_bullets_kill_it()
 	{
 		var s = Soldier(5, 0, 2.2f, 30);
+		s.pool.Max_Rockets = 3;
 		var gun = Gun("HeliBullet", 6);
 		Scene.Load();
 		Host.Frame();
@@ -52,6 +53,7 @@ public class SoldierArmyTests : GameTest
 		move.HitAnimation.GetComponent<SoldierArmyHitDeactivate>().Reset_SoldierArmyRocket();
 		Assert.False(rocket.activeSelf);
 		Assert.Contains(rocket, s.pool._list);
+		Assert.Equal(2, s.pool._list.Count);
 		Assert.Same(s.holder.transform, rocket.transform.parent);
 
 		for (int i = 0; i < 4; i++) { gun.Get_Bullets(); Host.Frames(5); }

@@ -53,6 +53,7 @@ public class SoldierBlueTests : GameTest
 		move.HitAnimation.GetComponent<SoldierBlueHitDeactivate>().Reset_SoldierBlueRocket();
 		Assert.False(rocket.activeSelf);
 		Assert.Contains(rocket, s.pool._list);
+		Assert.Equal(s.pool.Max_Rockets, s.pool._list.Count);
 
 		for (int i = 0; i < 4; i++) { gun.Get_Bullets(); Host.Frames(5); }
 		Host.Frames(60);

@@ -52,6 +52,7 @@ public class TankTests : GameTest
 		move.HitAnimation.GetComponent<TankRocketHitDeactivate>().Reset_TankRocket();
 		Assert.False(rocket.activeSelf);
 		Assert.Contains(rocket, t.pool._list);
+		Assert.Equal(t.pool.Max_Rockets, t.pool._list.Count);
 	}
 
 	[Fact]

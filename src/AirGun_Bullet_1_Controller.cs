@@ -6,9 +6,9 @@ public class AirGun_Bullet_1_Controller : MonoBehaviour {
 	public float ObjectTime;
 	private float time;
 	/// <summary>
-	/// This is static, so each instance's Start replaces the factory for all of them.
+	/// Each gun keeps its own pool; its bullets return to it through their _parent.
 	/// </summary>
-	public static AirGun_Bullet_1_Factory factory;
+	public AirGun_Bullet_1_Factory factory;
 	
 	
 	

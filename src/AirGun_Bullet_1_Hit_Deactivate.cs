@@ -7,8 +7,8 @@ public class AirGun_Bullet_1_Hit_Deactivate : MonoBehaviour {
 	//Called by Event when animation Frame Changes	
 	public void ResetShipRocket(){
 
-		// Returns Parent to the shared pool before this object hides itself.
-		AirGun_Bullet_1_Controller.factory.setAirGun_Bullet_1_Bullets(Parent);
+		// Returns Parent to its gun's pool before this object hides itself.
+		Parent.GetComponent<AirGun_Bullet_1_Movement>()._parent.GetComponent<AirGun_Bullet_1_Controller>().factory.setAirGun_Bullet_1_Bullets(Parent);
 		this.gameObject.SetActive(false);
 	}
 }

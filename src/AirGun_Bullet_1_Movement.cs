@@ -49,7 +49,7 @@ if(transform.position.x < Camera.main.transform.position.x-10 ||
 	/// </summary>
 	public void ResetAirGunBullets(){
 		//Reset Rockets
-		AirGun_Bullet_1_Controller.factory.setAirGun_Bullet_1_Bullets(this.gameObject);
+		_parent.GetComponent<AirGun_Bullet_1_Controller>().factory.setAirGun_Bullet_1_Bullets(this.gameObject);
 		//Child to Parent
 		transform.parent = _parent.transform;
 		//Reset Position (0,0,0)

@@ -11,6 +11,7 @@ public class Aircraft_BulletController : MonoBehaviour {
 	
 	public float ObjectTime;
 	float time;
+	int total_bullets;
 	Animator anim;
 
 	public List<GameObject> _list = new List<GameObject> ();
@@ -20,9 +21,8 @@ public class Aircraft_BulletController : MonoBehaviour {
 		anim = transform.parent.transform.parent.GetComponent<Animator> ();
 		anim.SetBool ("fire", false);
 		
-		// Each enable instantiates a fresh set of bullets. Set_Bullets keeps at most Max_Bullets
-		// in the list.
-		for (int i = 0; i < Max_Bullets; ++i) {
+		// Max_Bullets are instantiated once; later enables reuse them.
+		for (; total_bullets < Max_Bullets; ++total_bullets) {
 			GameObject obj = Instantiate(Bullet,transform.position,transform.rotation)as GameObject;
 			obj.transform.parent = transform ;
 			obj.GetComponent<Aircraft_BulletMovement>()._Parent = this.gameObject;

@@ -91,7 +91,7 @@ public class Aircraft_movement : MonoBehaviour {
 			transform.parent = _Parent.transform;
 		}
 		//If outside Camera Frustum : Deactivate self
-		if(transform.position.y < Camera.main.transform.position.y-10 || transform.position.x > Camera.main.transform.position.y+10){
+		if(transform.position.y < Camera.main.transform.position.y-10 || transform.position.x > Camera.main.transform.position.x+10){
 			transform.gameObject.SetActive (false);
 			Aircraft_Controller.Activate_timer = true;
 			transform.parent = _Parent.transform;
@@ -108,7 +108,7 @@ public class Aircraft_movement : MonoBehaviour {
 			var target = (Vector2)heli.transform.position;
 			movement = target - pos;
 		}
-		if (HeliDetected) {
+		if (HeliDetected && !Communication.pause) {
 			movement.Normalize();
 			// Drops at 20 units per second in local space.
 			transform.Translate(Vector2.up * Time.deltaTime * -20);				

@@ -28,15 +28,15 @@ public class Boss_Aircraft_BulletController : MonoBehaviour
 		if (!Communication.pause)
 		{
 			// Indexes 0 to 9 are cycled, so Bullets needs at least ten entries.
-			if (_counter > 9)
-			{
-                _counter = 0;
-			}
-			
 			if(_count)
 			{
 				_counter++;
 				_count = false;
+			}
+			
+			if (_counter > 9)
+			{
+                _counter = 0;
 			}
 			
 			timer += Time.deltaTime;

@@ -30,15 +30,15 @@ public class Boss_Aircraft_MissileController : MonoBehaviour {
 
         if (!Communication.pause) {
 
-            // The wrap happens at the start of the frame after the increment, so indices 0 to 9
-            // are used and Missiles needs at least 10 entries.
-            if (_counter > 9) {
-                _counter = 0;
-            }
-
+            // The index wraps as soon as it passes 9, so indices 0 to 9 are used and Missiles needs
+            // at least 10 entries.
             if (_count) {
                 _counter++;
                 _count = false;
+            }
+
+            if (_counter > 9) {
+                _counter = 0;
             }
             timer += Time.deltaTime;
             if (timer > Obj_timer) {

@@ -61,7 +61,7 @@ public class Boss_Aircraft_movement : MonoBehaviour {
                 }
             }
             
-            HealthBar.transform.localScale = new Vector3(HealthBar_Scale, 1, 1);
+            HealthBar.transform.localScale = new Vector3(Mathf.Clamp(HealthBar_Scale, 0, 1), 1, 1);
             anim.speed = 1;
 
             // Raises the saved level to 6 only if it is 5 or lower, so a player further along is
@@ -134,7 +134,7 @@ public class Boss_Aircraft_movement : MonoBehaviour {
         if (other.collider2D.tag == "HeliBullet") {
 
             // The bar scale drops by a fixed step per hit, independent of the damage, so bar
-            // length and health can differ. Nothing stops the scale going below zero.
+            // length and health can differ. The bar is drawn no shorter than zero.
             TotalHealth -= 2;
             HealthBar_Scale -= 0.01f;
 

@@ -31,13 +31,13 @@ public class Boss_Helicopter_MissileController : MonoBehaviour {
 
         if (!Communication.pause) {
 
-            if (_counter > 9) {
-                _counter = 0;
-            }
-
             if (_count) {
                 _counter++;
                 _count = false;
+            }
+
+            if (_counter > 9) {
+                _counter = 0;
             }
 		
             timer += Time.deltaTime;

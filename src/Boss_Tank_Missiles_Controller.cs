@@ -31,13 +31,13 @@ public class Boss_Tank_Missiles_Controller : MonoBehaviour {
 
         if (!Communication.pause) {
 
-            if (_counter > 4) {
-                _counter = 0;
-            }
-
             if (_count) {
                 _counter++;
                 _count = false;
+            }
+
+            if (_counter > 4) {
+                _counter = 0;
             }
             timer += Time.deltaTime;
             if (timer > Obj_timer) {

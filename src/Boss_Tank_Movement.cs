@@ -67,7 +67,7 @@ public class Boss_Tank_Movement : MonoBehaviour {
                 }
             }
 
-            HealthBar.transform.localScale = new Vector3(HealthBar_Scale, 1, 1);
+            HealthBar.transform.localScale = new Vector3(Mathf.Clamp(HealthBar_Scale, 0, 1), 1, 1);
             anim.speed = 1;
 
             if (Communication.Mission_8) {

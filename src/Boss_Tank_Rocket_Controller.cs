@@ -31,13 +31,13 @@ public class Boss_Tank_Rocket_Controller : MonoBehaviour {
 
         if (!Communication.pause) {
 
-            if (_counter > 9) {
-                _counter = 0;
-            }
-
             if (_count) {
                 _counter++;
                 _count = false;
+            }
+
+            if (_counter > 9) {
+                _counter = 0;
             }
             timer += Time.deltaTime;
             if (timer > Obj_timer) {

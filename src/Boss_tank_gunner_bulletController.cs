@@ -20,12 +20,12 @@ public class Boss_tank_gunner_bulletController : MonoBehaviour {
 	void Update () {
 		if(!Communication.pause){
 			// _counter cycles 0 to 9, so BossBullets needs at least ten entries.
-			if(_counter > 9){
-				_counter = 0;
-			}
 			if(_count){
 				_counter ++;
 				_count = false;
+			}
+			if(_counter > 9){
+				_counter = 0;
 			}
 			timer += Time.deltaTime;
 			// Launches one bullet every Obj_timer seconds, detached so it moves on its own.

@@ -29,11 +29,11 @@ public class LouncherExplossionActivate : MonoBehaviour {
 		// Pause.
 		if (MenuButtonFuntion.Sound_Effects == true) {
 						_src.Play ();
-			_sound = true;
+			_sound = false;
 				}
 		else {
 						_src.Pause ();
-			_sound = false;
+			_sound = true;
 		}
 
 		Total_Enemy_Health = GameInformation.InfoControl.Louncher_Health;

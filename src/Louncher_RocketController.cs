@@ -29,12 +29,12 @@ public class Louncher_RocketController : MonoBehaviour {
 			
 			// The index is moved forward on the frame after a shot and wraps past total_childs, so
 			// rockets fire in turn; Rockets must have more than total_childs entries.
-			if(_counter > total_childs){
-				_counter = 0;
-			}
 			if(_count == true){
 				_counter++;
 				_count = false;
+			}
+			if(_counter > total_childs){
+				_counter = 0;
 			}
 			if(timer > Obj_timer){
 				_count = true;

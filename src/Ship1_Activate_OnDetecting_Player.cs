@@ -4,9 +4,9 @@ public class Ship1_Activate_OnDetecting_Player : MonoBehaviour {
 	public bool HeliDetected;
 	private Animator anim;
 	/// <summary>
-	/// Static, so every ship shares one flag; whichever ship runs last in a frame decides it.
+	/// Each ship's own flag; its rocket controller reads it.
 	/// </summary>
-	public static bool Rockets_Active;
+	public bool Rockets_Active;
 	void OnEnable(){
 		anim = GetComponent<Animator>();
 		HeliDetected = false;
@@ -41,8 +41,8 @@ public class Ship1_Activate_OnDetecting_Player : MonoBehaviour {
 				Rockets_Active = false;
 			}
 		}
-		// More than 10 units from the camera the ship stops animating and the shared rocket flag
-		// is cleared.
+		// More than 10 units from the camera the ship stops animating and its rocket flag is
+		// cleared.
 		if(transform.position.x < Camera.main.transform.position.x - 10 || transform.position.x > Camera.main.transform.position.x + 10 ){
 			anim.SetBool("Activate",false);
 			if(Rockets_Active == true){

@@ -28,18 +28,18 @@ public class Ship1_RocketController : MonoBehaviour {
 	void Update(){
 		if(Communication.pause == false){
 			// The index wraps after 9, so test_obj needs at least 10 entries.
-			if(_counter > 9){
-				_counter = 0;
-			}
 			if(_count == true){
 				_counter++;
 				_count = false;
 			}
+			if(_counter > 9){
+				_counter = 0;
+			}
 
-			if(Ship1_Activate_OnDetecting_Player.Rockets_Active == true){
+			if(transform.parent.transform.parent.GetComponent<Ship1_Activate_OnDetecting_Player>().Rockets_Active == true){
 				timer += Time.deltaTime;
 
-				// Fires only while the shared Rockets_Active flag is on; the timer waits while it
+				// Fires only while its ship's Rockets_Active flag is on; the timer waits while it
 				// is off.
 				if(timer > Obj_timer){
 					anim.SetBool("flame",true);

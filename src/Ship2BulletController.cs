@@ -19,12 +19,12 @@ public class Ship2BulletController : MonoBehaviour {
 	void Update(){
 		if(Communication.pause == false){
 			// The index wraps after 14, so Bullets needs at least 15 entries.
-			if(_counter > 14){
-				_counter = 0;
-			}
 			if(_count == true){
 				_counter++;
 				_count = false;
+			}
+			if(_counter > 14){
+				_counter = 0;
 			}
 			
 			// The static flag is shared by all ships of this kind, so one ship's detection lets

@@ -28,12 +28,12 @@ public class Ship2ExplossionActivate : MonoBehaviour {
 		if (MenuButtonFuntion.Sound_Effects)
 		{
 			_src.Play();
-			_sound = true;
+			_sound = false;
 		}
 		else
 		{
 			_src.Pause();
-			_sound = false;
+			_sound = true;
 		}
 		
 		Total_Enemy_Health = GameInformation.InfoControl.Ship2_Health;

@@ -138,8 +138,11 @@ public class AirGunTests : GameTest
 		var gun1 = Scene.Make("AirGun1").At(2, 0);
 		gun1.transform.rotation = Quaternion.Euler(0, 0, 180);
 		gun1.Add<AirGun_Bullet_1_Controller>(c => { c.AirGun_Bullet = bullet; c.ObjectTime = 0.5f; });
+		var gun2 = Scene.Make("AirGun2").At(2, 4);
+		gun2.Add<AirGun_Bullet_1_Controller>(c => { c.AirGun_Bullet = bullet; c.ObjectTime = 0.5f; });
 		Scene.Load();
 		Host.Seconds(0.52f);
+		Assert.Equal((9, 9), (gun1.transform.childCount, gun2.transform.childCount)); // each gun fires from its own pool
 		var shot = GameObject.Find("Bullet1");
 		Assert.Null(shot.transform.parent);
 		Host.Seconds(0.7f);

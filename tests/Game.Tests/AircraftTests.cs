@@ -122,6 +122,22 @@ public class AircraftTests : GameTest
 		Assert.True(Aircraft_Controller.Activate_timer);
 		Host.Seconds(1.1f);
 		Assert.True(plane.activeSelf);
+		Assert.Equal(3, gun.transform.childCount + GameObject.FindGameObjectsWithTag("EnemyBullet").Length); // no bullets beside the pool's own
+	}
+
+	[Fact]
+	public void A_diving_aircraft_holds_in_pause_and_leaves_by_the_cameras_own_axes()
+	{
+		Build();
+		Host.Seconds(1.04f);
+		Communication.pause = true;
+		var at = plane.transform.position;
+		Host.Frames(5);
+		Assert.Equal(at, plane.transform.position);
+		Communication.pause = false;
+		Camera.main.transform.position = new Vector3(0, -6, 0);
+		Host.Frame();
+		Assert.True(plane.activeSelf);
 	}
 
 	[Fact]

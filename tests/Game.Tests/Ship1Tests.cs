@@ -5,9 +5,10 @@ using static TestParts;
 public class Ship1Tests : GameTest
 {
 	GameObject body, pos, bar, boom, coin;
+	bool Armed { get { return body.GetComponent<Ship1_Activate_OnDetecting_Player>().Rockets_Active; } }
 
-	// A ship at (3,-3) launching up-left (30°) once a second; the helicopter at (-2.5,0).
-	void Build(float camX = 0)
+	// A ship at (3,-3) launching up-left (30°) once a second; the helicopter at (-2.5,0); farShip adds one at x 20.
+	void Build(float camX = 0, bool farShip = false)
 	{
 		Scene.Info(i => { i.Ship1_Health = 40; i.Heli_Bullet_Damage = 8; });
 		Scene.MainCamera(camX);
@@ -18,6 +19,7 @@ public class Ship1Tests : GameTest
 		body.Add<AudioSource>();
 		body.Add<BoxCollider2D>();
 		body.Add<Ship1_Activate_OnDetecting_Player>();
+		if (farShip) { var far = Scene.Make("FarShip1").At(20, -3); far.Add<Animator>(); far.Add<Ship1_Activate_OnDetecting_Player>(); }
 		pos = Scene.Make("RocketPos", Scene.Make("Launcher", body)).At(3, -3);
 		pos.transform.rotation = Quaternion.Euler(0, 0, 30);
 		var list = new GameObject[10];
@@ -51,7 +53,7 @@ public class Ship1Tests : GameTest
 		MenuButtonFuntion.Sound_Effects = sound;
 		Build();
 		Host.Frame();
-		Assert.True(Ship1_Activate_OnDetecting_Player.Rockets_Active);
+		Assert.True(Armed);
 		Assert.Equal(40, body.GetComponent<Ship1ExplossionActivate>().Total_Enemy_Health);
 		Host.Seconds(1.05f);
 		Assert.True(body.GetComponent<Animator>().GetBool("flame"));
@@ -99,19 +101,27 @@ public class Ship1Tests : GameTest
 	{
 		Build(-5);
 		Host.Seconds(1.5f);
-		Assert.False(Ship1_Activate_OnDetecting_Player.Rockets_Active);
+		Assert.False(Armed);
 		Assert.Null(GameObject.FindGameObjectWithTag("EnemyRocket"));
 		Camera.main.transform.position = Vector3.zero;
 		Host.Frame();
-		Assert.True(Ship1_Activate_OnDetecting_Player.Rockets_Active);
+		Assert.True(Armed);
 		Communication.pause = true;
 		Host.Frame();
-		Assert.False(Ship1_Activate_OnDetecting_Player.Rockets_Active);
+		Assert.False(Armed);
 		Communication.pause = false;
 		Camera.main.transform.position = new Vector3(14, 0, 0);
 		Host.Frame();
-		Assert.False(Ship1_Activate_OnDetecting_Player.Rockets_Active);
+		Assert.False(Armed);
 		Assert.False(body.GetComponent<Animator>().GetBool("Activate"));
+	}
+
+	[Fact]
+	public void A_ship_out_of_range_leaves_a_near_ships_rockets_armed()
+	{
+		Build(farShip: true);
+		Host.Seconds(1.05f);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("EnemyRocket"));
 	}
 
 	[Fact]

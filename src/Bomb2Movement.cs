@@ -54,13 +54,14 @@ public class Bomb2Movement : MonoBehaviour
 		if (!Communication.pause)
 		{
 			anim.speed = 1f;
+			if(!_sound && MenuButtonFuntion.Sound_Effects){_src.Play(); _src2.Play(); _sound = true;}
 			// Leaving a 10-unit box around the camera returns the bomb to its launcher's pool.
 			if(transform.position.x < Camera.main.transform.position.x-10 || transform.position.x > Camera.main.transform.position.x+10)
 			{
 				controller.Set_Bomb2(gameObject);
 				transform.parent = _Parent.transform;
 			}
-			if(transform.position.y < Camera.main.transform.position.y-10 || transform.position.y > Camera.main.transform.position.y+10)
+			else if(transform.position.y < Camera.main.transform.position.y-10 || transform.position.y > Camera.main.transform.position.y+10)
 			{
 				controller.Set_Bomb2(gameObject);
 				transform.parent = _Parent.transform;

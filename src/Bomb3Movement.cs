@@ -47,6 +47,7 @@ public class Bomb3Movement : MonoBehaviour
         if (!Communication.pause)
         {
             anim.speed = 1f;
+			if(!_sound && MenuButtonFuntion.Sound_Effects){_src.Play(); _src2.Play(); _sound = true;}
 			// else-if returns the bomb at most once per frame, even when it is outside on both
 			// axes.
 			if(transform.position.x < Camera.main.transform.position.x-10 || transform.position.x > Camera.main.transform.position.x+10)

@@ -62,7 +62,7 @@ public class Bomb_movement_byTap_enemy : MonoBehaviour
                 transform.parent = _Parent.transform;
             }
 
-            if (transform.position.y < Camera.main.transform.position.x - 10 || transform.position.x > Camera.main.transform.position.y + 10)
+            else if (transform.position.y < Camera.main.transform.position.y - 10 || transform.position.y > Camera.main.transform.position.y + 10)
             {
                 controller.Set_Bomb(this.gameObject);
                 transform.parent = _Parent.transform;

@@ -49,14 +49,15 @@ public class BulletMovement : MonoBehaviour {
             	controller.Set_Bullets(gameObject);
                 transform.parent = _Parent.transform;
 				}
-				if(transform.position.y < Camera.main.transform.position.y - 10f||transform.position.x > Camera.main.transform.position.x + 10f)
+				else if(transform.position.y < Camera.main.transform.position.y - 10f||transform.position.x > Camera.main.transform.position.x + 10f)
 				{
             	controller.Set_Bullets(gameObject);
                 transform.parent = _Parent.transform;
 				}
 			// Translate is local, so the bullet flies along the gun rotation copied at enable.
 			transform.Translate (Time.deltaTime * BulletSpeed, 0, 0);
-		}else if(Communication.pause||!MenuButtonFuntion.Sound_Effects)
+		}
+		if(Communication.pause||!MenuButtonFuntion.Sound_Effects)
 				{ if(_sound){_src.Pause(); _src2.Pause(); _sound = false;}}
 			  else
 				{ if(!_sound){_src.Play(); _src2.Play(); _sound = true;}}

@@ -18,6 +18,7 @@ public class Crate_Ammo_Blue : MonoBehaviour {
 			Crate_Controller.Activate_timer = true;
 			Crate_Controller _controler = GameObject.Find("CrateController").GetComponent<Crate_Controller>();
 			_controler.crate_timer = Random.Range(20, 30);
+			_controler.CrateSound();
 			transform.parent.gameObject.SetActive(false);
 		}
 	}

@@ -36,7 +36,7 @@ public class Crate_Movement : MonoBehaviour {
 				 transform.parent = _Parent.transform;
 				 gameObject.SetActive(false);
             }
-			if(transform.position.y < Camera.main.transform.position.y - 12f||transform.position.x > Camera.main.transform.position.y + 12f)
+			if(transform.position.y < Camera.main.transform.position.y - 12f||transform.position.x > Camera.main.transform.position.x + 12f)
             {
 				 Crate_Controller.Activate_timer = true;
 				 transform.parent = _Parent.transform;

@@ -86,7 +86,7 @@ public class HeliBomb2Controller : MonoBehaviour
     public void Start_Fire()
 	{	
 		fireAnim.SetBool ("fire", true);
-        Get_Bomb2();
+        if (Get_Bomb2() != null)
 		GameInformation.InfoControl.Missile2_Count --;
 	}
 }

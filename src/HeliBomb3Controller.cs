@@ -76,7 +76,7 @@ public class HeliBomb3Controller : MonoBehaviour
 
     public void Start_Fire()
 	{
-        Get_Bomb3();
+        if (Get_Bomb3() != null)
 		GameInformation.InfoControl.Missile3_Count --;
 	}
 }

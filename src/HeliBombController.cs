@@ -91,9 +91,8 @@ public class HeliBombController : MonoBehaviour {
     public void Start_Fire()
     {
         fireAnim.SetBool("fire", true);
-        Get_Bomb();
-        // Missile_Count drops by one per call even when Get_Bomb returns null; callers check
-        // Missile_Count > 0 first.
+        // Missile_Count drops by one only when a bomb leaves the pool.
+        if (Get_Bomb() != null)
         GameInformation.InfoControl.Missile_Count--;
     }
 

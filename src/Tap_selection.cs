@@ -35,7 +35,7 @@ public class Tap_selection : MonoBehaviour {
 				if (Input.GetTouch(_i).phase == TouchPhase.Began)
 				{	
 					Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(_i).position);
-					RaycastHit2D RayCstHit2d = Physics2D.Raycast(touchPos, Input.GetTouch(_i).position, 1f);
+					RaycastHit2D RayCstHit2d = Physics2D.Raycast(touchPos, Vector2.zero, 1f);
 					
 					if (RayCstHit2d.collider != null)
 					{

@@ -23,6 +23,8 @@ public class UI_Armor_Count : MonoBehaviour {
 		UI = GetComponent<Image>();
 		UI.enabled = false;
 		heli_Sheild = false;
+		HeliHeath_Controller.health_crate = false;
+		timer = 0;
 
 	}
 	

@@ -46,8 +46,7 @@ public class UI_Bomb2_icon : MonoBehaviour {
 		{
 			
 			
-			// _aplpha is never reset, so only the first pickup fades in from 0; at 0.4 per second
-			// it reaches 1 after 2.5 seconds.
+			// Each pickup fades in from 0; at 0.4 per second it reaches 1 after 2.5 seconds.
 			_aplpha = _aplpha + (0.4f * Time.deltaTime);
 			
 			
@@ -69,6 +68,7 @@ public class UI_Bomb2_icon : MonoBehaviour {
 				
 				
 				timer = 0;
+				_aplpha = 0;
 
 			}
 			

@@ -44,8 +44,7 @@ public class UI_Bomb3_icon : MonoBehaviour {
 		{
 			
 			
-			// _aplpha keeps growing across pickups; 0.4 per second reaches full opacity after 2.5
-			// seconds.
+			// Each pickup fades in from 0; 0.4 per second reaches full opacity after 2.5 seconds.
 			_aplpha = _aplpha + (0.4f * Time.deltaTime);
 			
 			
@@ -68,6 +67,7 @@ public class UI_Bomb3_icon : MonoBehaviour {
 				
 				
 				timer = 0;
+				_aplpha = 0;
 
 			}
 			

@@ -69,6 +69,7 @@ public class UI_Bomb_icon : MonoBehaviour {
 				
 				
 				timer = 0;
+				_aplpha = 0;
 
 			}
 			

@@ -23,7 +23,7 @@ public class UI_Enemy_Selection : MonoBehaviour {
 			if(Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				Vector2 touchPosWorld = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-				RaycastHit2D hitInformation = Physics2D.Raycast(touchPosWorld, Input.GetTouch(0).position,1f);
+				RaycastHit2D hitInformation = Physics2D.Raycast(touchPosWorld, Vector2.zero,1f);
 				
 				if(hitInformation.collider != null)
 				{

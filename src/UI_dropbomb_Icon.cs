@@ -37,6 +37,7 @@ public class UI_dropbomb_Icon : MonoBehaviour {
 				UI_img.enabled = false;
 				heli_dropbomb = false;
 				timer = 0;
+				_aplpha = 0;
 			}
 		}
 	}

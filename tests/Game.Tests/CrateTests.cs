@@ -53,7 +53,7 @@ public class CrateTests : GameTest
 
 	[Theory]
 	[InlineData("yellow", 0, "guided", 1)]
-	[InlineData("blue", 1, "simple", 0)]
+	[InlineData("blue", 1, "simple", 1)]
 	[InlineData("bomb", 2, "drop", 1)]
 	[InlineData("health", 3, null, 1)]
 	[InlineData("speed", 4, null, 1)]
@@ -89,6 +89,7 @@ public class CrateTests : GameTest
 	public void The_countdown_holds_while_a_crate_is_out_and_restarts_when_it_leaves_the_view()
 	{
 		var crates = Build(false, "yellow", "blue");
+		Camera.main.transform.position = new Vector3(0, -6.5f, 0); // bounds by the camera's own axes
 		Host.Seconds(2.02f);
 		var first = Array.Find(crates, c => c.activeSelf);
 		while (first.activeSelf)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestParts;
 
 public class TapTargetingTests : GameTest
 {
@@ -24,7 +25,9 @@ public class TapTargetingTests : GameTest
 		hit.Add<BombHitAnim>();
 		bomb.Add<Bomb_movement_byTap_enemy>(m => { m.newSpeed = 5; m.HitAnimation = hit; });
 		guided = Scene.Make("HeliBombPosition", tap).At(-5, 0).Add<HeliBombController>(c => { c.Max_Bullets = 2; c.Bombs = bomb; c.TapSelection = tap; });
-		Scene.Make("HeliBomb2Position", tap).Add<HeliBomb2Controller>();
+		var shell = Shell(out var shellHit);
+		shell.Add<Bomb2Movement>(m => m.HitAnimation = shellHit);
+		Scene.Make("HeliBomb2Position", tap).Add<HeliBomb2Controller>(c => { c.Max_Bullets = 1; c.Bombs_2 = shell; });
 		Scene.Make("HeliBomb3Position", tap).Add<HeliBomb3Controller>();
 		tap.Add<Tap_selection>();
 	}
@@ -61,6 +64,7 @@ public class TapTargetingTests : GameTest
 		Assert.Equal(1, GameInformation.InfoControl.Missile_Count);
 		Assert.Equal("Targeting : SoldierArmy", label.text);
 		var bomb = GameObject.Find("GuidedBomb");
+		Camera.main.transform.position = new Vector3(0, -8, 0); // bounds by the camera's own axes
 		Host.Seconds(1);
 		Assert.Equal(0, bomb.transform.position.y, 1);
 		Assert.InRange(bomb.transform.position.x, -1, 1);
@@ -75,6 +79,7 @@ public class TapTargetingTests : GameTest
 		Assert.Equal(2, guided._list.Count);
 		Assert.False(bomb.activeSelf);
 
+		Camera.main.transform.position = Vector3.zero;
 		TouchAt(launcher);
 		Assert.Equal("Targeting : Louncher", label.text);
 	}

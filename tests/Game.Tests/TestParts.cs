@@ -54,6 +54,20 @@ public static class TestParts
 		return Scene.Make("Gun").At(-3, -3).Add<HeliBulletsController>(g => { g.Max_Bullets = rounds; g.Bullet = b; g.HeliGunFire = Scene.Make("GunFire").Add<Animator>().gameObject; });
 	}
 
+	/// <summary>A bomb shell (sprite, sound, animator, trigger) with its explosion child; not yet a weapon.</summary>
+	public static GameObject Shell(out GameObject hit)
+	{
+		var shell = Scene.Make("Shell", active: false);
+		shell.Add<SpriteRenderer>(r => r.sprite = Scene.Sprite(0.5f, 0.5f));
+		shell.Add<AudioSource>();
+		shell.Add<Animator>();
+		shell.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.5f, 0.5f); });
+		hit = Scene.Make("Explosion", shell, active: false);
+		hit.Add<AudioSource>();
+		hit.Add<Animator>();
+		return shell;
+	}
+
 	/// <summary>A bool of the object's animator.</summary>
 	public static bool Anim(GameObject go, string flag) { return go.GetComponent<Animator>().GetBool(flag); }
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static TestParts;
 using F = Firing_Controller;
 
 public class WeaponTests : GameTest
@@ -10,19 +11,6 @@ public class WeaponTests : GameTest
 		g.Add<BoxCollider2D>(c => c.size = new Vector2(width, 1));
 		Scene.Load();
 		return g;
-	}
-
-	static GameObject Shell(out GameObject hit)
-	{
-		var shell = Scene.Make("Shell", active: false);
-		shell.Add<SpriteRenderer>(r => r.sprite = Scene.Sprite(0.5f, 0.5f));
-		shell.Add<AudioSource>();
-		shell.Add<Animator>();
-		shell.Add<BoxCollider2D>(c => { c.isTrigger = true; c.size = new Vector2(0.5f, 0.5f); });
-		hit = Scene.Make("Explosion", shell, active: false);
-		hit.Add<AudioSource>();
-		hit.Add<Animator>();
-		return shell;
 	}
 
 	static bool[] Flags() { return new[] { F.HeliBullets, F.HeliBomb, F.HeliBomb2, F.HeliBomb3 }; }

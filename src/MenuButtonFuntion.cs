@@ -58,7 +58,7 @@ public class MenuButtonFuntion : MonoBehaviour
 		PlayGameServices.enableDebugLog (false);
 
 		PlayGameServices.init ("YOUR_PLAY_GAMES_CLIENT_ID.apps.googleusercontent.com", false, true, true);
-		if(PlayGameServices.isSignedIn()) 
+		if(!PlayGameServices.isSignedIn()) 
 			PlayGameServices.attemptSilentAuthentication();
 
 		// Loads saved data before any button handler reads TutorShown or other saved values.
@@ -84,8 +84,9 @@ public class MenuButtonFuntion : MonoBehaviour
 			sound_img.sprite = Mute_Sound;
 		}
 		
-		// True means the next press of that button takes the disabling branch.
-		Mute_msc = true; Mute_snd = true;
+		// True means the next press of that button takes the disabling branch, so each button
+		// starts from the state its sprite shows.
+		Mute_msc = Background_music && !BG_map; Mute_snd = Sound_Effects;
 		Map.SetActive(false);
 		Game_Store.SetActive(false);
 		// Cleared on every menu start. MenuController.OnEnable reads this flag in the next scene.

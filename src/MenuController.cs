@@ -115,7 +115,7 @@ public class MenuController : MonoBehaviour {
 		GameInformation.InfoControl.Save ();
 		PlayGameServices.submitScore ("YOUR_LEADERBOARD_ID", GameInformation.InfoControl.Score);
 		
-		int pickone = UnityEngine.Random.Range(0,1);
+		int pickone = UnityEngine.Random.Range(0,2);
 		if(pickone == 1) {
 			if (Advertisement.IsReady ()) {
 				UnityAdsHelper.ShowAd ("defaultZone");

@@ -126,6 +126,7 @@ public class Tutors : MonoBehaviour
             Tutor_1.SetActive(true);
             Tutor_2.SetActive(false);
             Tutor_3.SetActive(false);
+            Tutor_3_1.SetActive(false);
             Tutor_4.SetActive(false);
             Tutor_5.SetActive(false);
             Tutor_6.SetActive(false);
@@ -142,6 +143,7 @@ public class Tutors : MonoBehaviour
             Tutor_1.SetActive(false);
             Tutor_2.SetActive(true);
             Tutor_3.SetActive(false);
+            Tutor_3_1.SetActive(false);
             Tutor_4.SetActive(false);
             Tutor_5.SetActive(false);
             Tutor_6.SetActive(false);
@@ -171,6 +173,7 @@ public class Tutors : MonoBehaviour
             Tutor_1.SetActive(false);
             Tutor_2.SetActive(false);
             Tutor_3.SetActive(true);
+            Tutor_3_1.SetActive(false);
             Tutor_4.SetActive(false);
             Tutor_5.SetActive(false);
             Tutor_6.SetActive(false);
@@ -237,6 +240,7 @@ public class Tutors : MonoBehaviour
             Tutor_1.SetActive(false);
             Tutor_2.SetActive(false);
             Tutor_3.SetActive(false);
+            Tutor_3_1.SetActive(false);
             Tutor_4.SetActive(true);
             Tutor_5.SetActive(false);
             Tutor_6.SetActive(false);
@@ -268,6 +272,7 @@ public class Tutors : MonoBehaviour
             Tutor_1.SetActive(false);
             Tutor_2.SetActive(false);
             Tutor_3.SetActive(false);
+            Tutor_3_1.SetActive(false);
             Tutor_4.SetActive(false);
             Tutor_5.SetActive(true);
             Tutor_6.SetActive(false);
@@ -302,6 +307,7 @@ public class Tutors : MonoBehaviour
             Tutor_1.SetActive(false);
             Tutor_2.SetActive(false);
             Tutor_3.SetActive(false);
+            Tutor_3_1.SetActive(false);
             Tutor_4.SetActive(false);
             Tutor_5.SetActive(false);
             Tutor_6.SetActive(true);

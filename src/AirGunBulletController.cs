@@ -19,10 +19,10 @@ public class AirGunBulletController : MonoBehaviour {
 	void Start () {
 		FireRate_AirGun_Rocket = GameInformation.InfoControl.AirGun_FireRate;
 		for(int i=0; i<Max_Bullets; i++){
-			GameObject t = Instantiate(Bullet, transform.position, transform.rotation) as GameObject;
-			t.transform.parent = transform;
-			t.GetComponent<AirGunBulletMovement>()._Parent = gameObject;
-			Set_Bullets(t);
+			GameObject bullet = Instantiate(Bullet, transform.position, transform.rotation) as GameObject;
+			bullet.transform.parent = transform;
+			bullet.GetComponent<AirGunBulletMovement>()._Parent = gameObject;
+			Set_Bullets(bullet);
 		}
 	}
 	/// <summary>
@@ -49,11 +49,11 @@ public class AirGunBulletController : MonoBehaviour {
 		
 		if(_list.Count > 0)
 		{
-			GameObject gameObject = _list[0];
-			gameObject.SetActive(true);
-			gameObject.transform.parent = null;
+			GameObject bullet = _list[0];
+			bullet.SetActive(true);
+			bullet.transform.parent = null;
 			_list.RemoveAt(0);
-			return gameObject;
+			return bullet;
 		}
 		return null;
 	}

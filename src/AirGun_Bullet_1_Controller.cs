@@ -21,10 +21,10 @@ public class AirGun_Bullet_1_Controller : MonoBehaviour {
  
 	 void initBullet (){
 		for(int i=0; i<factory.AirGun_max; i++){
-			GameObject t = Instantiate(AirGun_Bullet, transform.position, transform.rotation) as GameObject;
-			t.transform.parent = transform;
-			t.GetComponent<AirGun_Bullet_1_Movement>()._parent = gameObject;
-			factory.setAirGun_Bullet_1_Bullets(t);
+			GameObject bullet = Instantiate(AirGun_Bullet, transform.position, transform.rotation) as GameObject;
+			bullet.transform.parent = transform;
+			bullet.GetComponent<AirGun_Bullet_1_Movement>()._parent = gameObject;
+			factory.setAirGun_Bullet_1_Bullets(bullet);
 		} 
 	 }
 	void Update () {

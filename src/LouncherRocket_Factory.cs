@@ -37,10 +37,10 @@ public class LouncherRocket_Factory {
 		if(LouncherRocket_list.Count > 0){
 			// Hands out the oldest stored object first and activates it before removing it;
 			// returns null when empty.
-			GameObject s = LouncherRocket_list[0];
-			s.SetActive(true);
+			GameObject Louncher_rocket = LouncherRocket_list[0];
+			Louncher_rocket.SetActive(true);
 			LouncherRocket_list.RemoveAt(0);
-			return s;
+			return Louncher_rocket;
 		}
 		
 		return null;

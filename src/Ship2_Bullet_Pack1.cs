@@ -22,10 +22,10 @@ public class Ship2_Bullet_Pack1 : MonoBehaviour {
 		{
 			
 			// Each copy is parented here and handed to the pool inactive.
-			GameObject Ship2_temp = Instantiate(Ship2_Bullet_1, transform.position, transform.rotation) as GameObject;
+			GameObject Ship2_bullet = Instantiate(Ship2_Bullet_1, transform.position, transform.rotation) as GameObject;
 
-			Ship2_temp.transform.parent = transform;
-			factory.setShip2_Bullet_1_Bullets(Ship2_temp);
+			Ship2_bullet.transform.parent = transform;
+			factory.setShip2_Bullet_1_Bullets(Ship2_bullet);
 		}
 	}
 }

@@ -35,10 +35,10 @@ public class Ship_Factory {
 		// Gives out the oldest stored object, activated, or null when empty; objects are never put
 		// back by this class.
 		if(Ship_list.Count > 0){
-			GameObject s = Ship_list[0];
-			s.SetActive(true);
+			GameObject Ship_bullet = Ship_list[0];
+			Ship_bullet.SetActive(true);
 			Ship_list.RemoveAt(0);
-			return s;
+			return Ship_bullet;
 		}
 		
 		return null;

@@ -41,8 +41,8 @@ public class LouncherRocket_movement : MonoBehaviour {
 		if(transform.position.y > TurningPoint && IsAtTurningPoint == false){
 			HeliDetected = true;
 			IsAtTurningPoint = true;
-			Vector2 m_pos = (Vector2) transform.position;
-			Vector2 t_pos = (Vector2) Heli.transform.position;
+			Vector2 m_pos = transform.position;
+			Vector2 t_pos = Heli.transform.position;
 			movement = t_pos-m_pos;
 			
 		}

@@ -58,8 +58,8 @@ public class Louncher_RocketMovement : MonoBehaviour {
 			}
 			//when its reaches the point it will move towards the player
 			if(transform.position.y > TurningPoint ){
-				Vector2 m_pos = (Vector2) transform.position;
-				Vector2 t_pos = (Vector2) Heli.transform.position;
+				Vector2 m_pos = transform.position;
+				Vector2 t_pos = Heli.transform.position;
 				movement = t_pos-m_pos;
 				movement.Normalize();
 				transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.Euler(0,0,90),turnSpeed * Time.deltaTime);

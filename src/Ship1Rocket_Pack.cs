@@ -9,10 +9,10 @@ public class Ship1Rocket_Pack : MonoBehaviour {
 		// Sets the pool cap to 10 before filling, since setShip_Bullets refuses everything past
 		// Ship_max.
 		Ships_factory.Ship_max = 10;
-		initBomb();
+		initRocket();
 	}
 	//initalizes the bullets by creating the set and inserting it into a Container
-	private void initBomb(){
+	private void initRocket(){
 		for( int i = 0; i < Ships_factory.Ship_max; i++ ){
 			// Instances start under this pack's transform; the pool deactivates them as it stores
 			// them.

@@ -120,7 +120,7 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 		public Vector2 offset;
-		internal Vector2 center { get { return transform.position + (Vector3)Vector3.Scale(offset, transform.lossyScale); } }
+		internal Vector2 center { get { return transform.position + Vector3.Scale(offset, transform.lossyScale); } }
 		internal abstract Vector2 half { get; }
 		internal bool Overlaps(Collider2D o)
 		{

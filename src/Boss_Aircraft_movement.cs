@@ -15,7 +15,7 @@ public class Boss_Aircraft_movement : MonoBehaviour {
     private float HealthBar_Scale;
     private AudioSource _src;
     private bool _sound;
-    private bool dead;
+    private bool alive;
     private float CoinsTimer = 0;
 
     public static GameObject Boss_Aircraft;
@@ -23,9 +23,9 @@ public class Boss_Aircraft_movement : MonoBehaviour {
 
     void OnEnable() {
 
-        // The name reads inverted: true means still alive. It turns false once the explosion has
+        // True means still alive. It turns false once the explosion has
         // been triggered.
-        dead = true;
+        alive = true;
 
         _src = GetComponent<AudioSource>();
 
@@ -78,7 +78,7 @@ public class Boss_Aircraft_movement : MonoBehaviour {
             }
 
 
-            if (!dead) {
+            if (!alive) {
 
                 CoinsTimer += Time.deltaTime;
 
@@ -104,11 +104,11 @@ public class Boss_Aircraft_movement : MonoBehaviour {
 
         // Runs even while paused, so a death counted during a pause still sets off coins and the
         // explosion.
-        if (TotalHealth < 1 && dead) {
+        if (TotalHealth < 1 && alive) {
             Coin.SetActive(true);
             anim.SetBool("air_exp", true);
             transform.GetChild(0).gameObject.SetActive(false);
-            dead = false;
+            alive = false;
         }
 
         // Bar colour bands: above 80% of the starting health it is green, below 50% yellow, below
@@ -168,7 +168,7 @@ public class Boss_Aircraft_movement : MonoBehaviour {
     /// Likely used as an animation event. It freezes the Animator only after death.
     /// </summary>
     public void StopMovement() {
-        if (!dead){
+        if (!alive){
             anim.enabled = false;
         
         }

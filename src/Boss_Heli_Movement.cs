@@ -15,11 +15,11 @@ public class Boss_Heli_Movement : MonoBehaviour {
 	private float HealthBar_Scale;
     private AudioSource _src;
     private bool _sound;
-    private bool dead;
+    private bool alive;
     private float CoinsTimer = 0;
 
     void OnEnable() {
-        dead = true;
+        alive = true;
 
         // The AudioSource is on child 0, which is disabled at death, silencing the engine loop.
         _src = transform.GetChild(0).GetComponent<AudioSource>();
@@ -91,7 +91,7 @@ public class Boss_Heli_Movement : MonoBehaviour {
 
         // Unlike the aircraft boss, this timer keeps running during a pause, so a paused game can
         // still finish the mission.
-        if (!dead) {
+        if (!alive) {
 
             CoinsTimer += Time.deltaTime;
 
@@ -107,12 +107,12 @@ public class Boss_Heli_Movement : MonoBehaviour {
             }
         }
 
-        if (TotalHealth < 1 && dead) {
+        if (TotalHealth < 1 && alive) {
 
             coin.SetActive(true);
 	        anim.SetBool ("heli_expo",true);
             transform.GetChild(0).gameObject.SetActive(false);
-            dead = false;
+            alive = false;
         }
       
 		// Green above 80%, yellow below 50% and red below 20% of the starting health. Values in
@@ -163,7 +163,7 @@ public class Boss_Heli_Movement : MonoBehaviour {
     }
 
     public void StopMovement() {
-        if (!dead) {
+        if (!alive) {
             anim.enabled = false;
         
         }

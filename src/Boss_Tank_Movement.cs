@@ -18,12 +18,12 @@ public class Boss_Tank_Movement : MonoBehaviour {
 
     private AudioSource _src;
     private bool _sound;
-    private bool dead;
+    private bool alive;
     private float CoinsTimer = 0;
   
 
     void OnEnable() {
-        dead = true;
+        alive = true;
         // Undoes Boss_Tank_explossion, which hides the sprite and the three children, so a reused
         // tank appears whole.
         gameObject.GetComponent<SpriteRenderer>().enabled = true;
@@ -92,13 +92,13 @@ public class Boss_Tank_Movement : MonoBehaviour {
             }
 
             // Unlike the other bosses, death is detected only while not paused.
-            if (TotalHealth < 1 && dead) {
+            if (TotalHealth < 1 && alive) {
                 Coin.SetActive(true);
                 anim.SetBool("tank_exp", true);
-                dead = false;
+                alive = false;
             }
 
-            if (!dead) {
+            if (!alive) {
 
                 CoinsTimer += Time.deltaTime;
                 print(CoinsTimer);
@@ -196,7 +196,7 @@ public class Boss_Tank_Movement : MonoBehaviour {
     }
 
     void Stopmeovemnt() {
-        if (!dead) {
+        if (!alive) {
             anim.enabled = false;
         
         }

@@ -7,9 +7,9 @@ public class SoldierArmy_Activate_OnDetecting_Player : MonoBehaviour {
 	Animator anim;
 
 	/// <summary>
-	/// Detected true means the last turn faced rotation 0, with the helicopter at lower x.
+	/// HeliOnLeft true means the last turn faced rotation 0, with the helicopter at lower x.
 	/// </summary>
-	bool HeliDetected, Detected, Start_Timer;
+	bool HeliDetected, HeliOnLeft, Start_Timer;
 	float timer;
 
 	public float FireRate = 1f;
@@ -35,18 +35,18 @@ public class SoldierArmy_Activate_OnDetecting_Player : MonoBehaviour {
 		// The rotation is rewritten only when the side changes. Equal x leaves it as it is.
 		if (heli.transform.position.x < gameObject.transform.position.x) {
 
-			if(!Detected)
+			if(!HeliOnLeft)
 			{
 				transform.rotation = Quaternion.Euler (0f, 0f, 0f);
-				Detected = true;
+				HeliOnLeft = true;
 			}
 		
 		} else if (heli.transform.position.x > gameObject.transform.position.x) {
 
-			if(Detected)
+			if(HeliOnLeft)
 			{
 				transform.rotation = Quaternion.Euler (0f, 180f, 0f);
-				Detected = false;
+				HeliOnLeft = false;
 			}
 		}
 

@@ -13,12 +13,12 @@ public class SoldierBlue_Activate_OnDetecting_Player : MonoBehaviour {
 	/// <summary>
 	/// It is set when the helicopter's x is less than this object's, facing rotation 0.
 	/// </summary>
-	bool HeliOnRight;
+	bool HeliOnLeft;
 	void OnEnable () {
 
 		heli = GameObject.FindGameObjectWithTag ("Helicopter");
 		SB_Bullets_Active = false;
-		HeliOnRight = false;
+		HeliOnLeft = false;
 		anim = GetComponent<Animator>();
 		
 	}
@@ -28,18 +28,18 @@ public class SoldierBlue_Activate_OnDetecting_Player : MonoBehaviour {
 		// The rotation is rewritten only when the side changes. Equal x leaves it as it is.
 		if (heli.transform.position.x < gameObject.transform.position.x) {
 			
-			if(!HeliOnRight)
+			if(!HeliOnLeft)
 			{
 				transform.rotation = Quaternion.Euler (0f, 0f, 0f);
-				HeliOnRight = true;
+				HeliOnLeft = true;
 			}
 			
 		} else if (heli.transform.position.x > gameObject.transform.position.x) {
 			
-			if(HeliOnRight)
+			if(HeliOnLeft)
 			{
 				transform.rotation = Quaternion.Euler (0f, 180f, 0f);
-				HeliOnRight = false;
+				HeliOnLeft = false;
 			}
 		}
 

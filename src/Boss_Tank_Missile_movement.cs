@@ -23,8 +23,6 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
     private Animator anim;
 	void OnEnable () {
 
-        bool x = true;
-
         _src = GetComponent<AudioSource>();
 
         if (MenuButtonFuntion.Sound_Effects) {
@@ -48,7 +46,7 @@ public class Boss_Tank_Missile_movement : MonoBehaviour {
 
             // TurningPoint is set 1.5 units below the helicopter when the rocket is enabled. If
             // the helicopter is inactive or the game is paused, the previous value stays.
-            if (Heli.activeSelf == x && !Communication.pause) {
+            if (Heli.activeSelf == true && !Communication.pause) {
                 TurningPoint = Heli.transform.position.y - 1.5f;
             }
 

@@ -50,13 +50,13 @@ public class SoldierBlue_RocketController : MonoBehaviour {
 		public GameObject Get_Rocket(){
 				if(_list.Count > 0)
 				{
-						GameObject trans = _list[0];
-						trans.SetActive(true);
+						GameObject Rock = _list[0];
+						Rock.SetActive(true);
 						// Reparents the rocket to _Parent so it leaves this pooling object when
 						// launched.
-						trans.transform.parent = _Parent.transform;
+						Rock.transform.parent = _Parent.transform;
 						_list.RemoveAt(0);
-						return trans;	
+						return Rock;	
 				}
 				return null;
 		}

@@ -37,12 +37,12 @@ public class TankRocketController : MonoBehaviour {
 		{
 				if(_list.Count > 0)
 				{
-						GameObject trans = _list[0];
-						trans.SetActive(true);
+						GameObject Rock = _list[0];
+						Rock.SetActive(true);
 						// Launching reparents the rocket to _parent.
-						trans.transform.parent = _parent.transform;
+						Rock.transform.parent = _parent.transform;
 						_list.RemoveAt(0);
-						return trans;	
+						return Rock;	
 				}
 				return null;
 		}

@@ -33,10 +33,10 @@ public class Tank_Factory {
 			// Returns null when the pool is empty.
 			if(Tank_list.Count > 0)
 			{
-				GameObject SB_Tank = Tank_list[0];
-				SB_Tank.SetActive(true);
+				GameObject Tank_obj = Tank_list[0];
+				Tank_obj.SetActive(true);
 				Tank_list.RemoveAt(0);
-				return SB_Tank;	
+				return Tank_obj;	
 			}
 			return null;
 		}

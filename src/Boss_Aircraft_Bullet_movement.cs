@@ -13,7 +13,7 @@ public class Boss_Aircraft_Bullet_movement : MonoBehaviour {
     private Animator anim;
     private Vector2 movement;
     private GameObject heli;
-    private Animator anim2;
+    private Animator aircraft_anim;
     private AudioSource _src;
     private bool _sound;
 
@@ -34,8 +34,8 @@ public class Boss_Aircraft_Bullet_movement : MonoBehaviour {
         BulletSpeed = 10;
         // The Animator two levels above _Parent drives the firing pose, so _Parent must keep that
         // nesting or this lookup throws.
-        anim2 = _Parent.transform.parent.transform.parent.GetComponent<Animator>();
-        anim2.SetBool("fire", true);
+        aircraft_anim = _Parent.transform.parent.transform.parent.GetComponent<Animator>();
+        aircraft_anim.SetBool("fire", true);
         transform.position = _Parent.transform.position;
         transform.rotation = _Parent.transform.rotation;
         anim = GetComponent<Animator>();

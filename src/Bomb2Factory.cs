@@ -42,7 +42,7 @@ public class Bomb2Factory
 	{
 		if(bomb2_list.Count > 0)
 		{
-			GameObject obj = (GameObject)bomb2_list[0];
+			GameObject obj = bomb2_list[0];
 			obj.SetActive (true);
             obj.transform.parent = null;
 			bomb2_list.RemoveAt(0);

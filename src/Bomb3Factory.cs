@@ -39,7 +39,7 @@ public class Bomb3Factory
 	{
 		if(bomb3_list.Count>0)
 		{
-			GameObject obj = (GameObject)bomb3_list[0];
+			GameObject obj = bomb3_list[0];
 			obj.SetActive (true);
             obj.transform.parent = null;
 			bomb3_list.RemoveAt(0);

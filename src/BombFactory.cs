@@ -42,7 +42,7 @@ public class BombFactory
 	{
 		if(bomb_list.Count>0)
 		{
-			GameObject obj = (GameObject)bomb_list[0];
+			GameObject obj = bomb_list[0];
 			obj.SetActive (true);
             obj.transform.parent =null;
 			bomb_list.RemoveAt(0);

@@ -46,7 +46,7 @@ public class HeliBomb2Controller : MonoBehaviour
     {
         if (_list.Count > 0)
         {
-            GameObject obj = (GameObject)_list[0];
+            GameObject obj = _list[0];
             // Activating the bomb runs its OnEnable, which places it at this launcher.
             obj.SetActive(true);
             obj.transform.parent = null;

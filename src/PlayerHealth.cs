@@ -33,9 +33,9 @@ public class PlayerHealth : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		int roundFPS = Mathf.FloorToInt(Heli_Health);
+		int roundHealth = Mathf.FloorToInt(Heli_Health);
 		// "{0000}" is a plain index-0 placeholder, not padding, so 7 shows as "7".
-		string text = string.Format("{0000}", roundFPS); 
+		string text = string.Format("{0000}", roundHealth); 
 		
 		UI.text = " Health : " + text;
 	}

@@ -9,7 +9,7 @@ public class UI_Bomb2 : MonoBehaviour {
 
 	Text UI;
 	
-	private float FPS;
+	private float count;
 
 	// Use this for initialization
 	void Start () {
@@ -21,16 +21,16 @@ public class UI_Bomb2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		FPS = GameInformation.InfoControl.Missile2_Count;
+		count = GameInformation.InfoControl.Missile2_Count;
 
 		
 	}
 	
 	void OnGUI()
 	{
-		int roundFPS = Mathf.FloorToInt(FPS);
+		int roundCount = Mathf.FloorToInt(count);
 		// "{0000}" is index 0 with no padding, so 3 shows as "3".
-		string text = string.Format("{0000}", roundFPS); 
+		string text = string.Format("{0000}", roundCount); 
 		
 		UI.text = text;
 	}

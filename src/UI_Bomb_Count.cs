@@ -9,7 +9,7 @@ public class UI_Bomb_Count : MonoBehaviour {
 
 	Text UI;
 	
-	private float FPS;
+	private float count;
 
 
 	UI_Test _script;
@@ -24,14 +24,14 @@ public class UI_Bomb_Count : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		FPS = GameInformation.InfoControl.Missile_Count;
+		count = GameInformation.InfoControl.Missile_Count;
 	}
 	
 	void OnGUI()
 	{
-		int roundFPS = Mathf.FloorToInt(FPS);
+		int roundCount = Mathf.FloorToInt(count);
 		// "{0000}" only inserts argument 0; it adds no zero padding.
-		string text = string.Format("{0000}", roundFPS); 
+		string text = string.Format("{0000}", roundCount); 
 		
 		UI.text = text;
 	}

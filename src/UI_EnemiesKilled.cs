@@ -26,10 +26,10 @@ public class UI_EnemiesKilled : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		int roundFPS = Mathf.FloorToInt(enmies_killed);
+		int roundKilled = Mathf.FloorToInt(enmies_killed);
 		// "{0,000}" means index 0 with alignment 0, not a thousands separator, so 1500 shows as
 		// "1500".
-		string text = string.Format("{0,000}", roundFPS); 
+		string text = string.Format("{0,000}", roundKilled); 
 		
 		UI.text = text;
 	}

@@ -18,9 +18,9 @@ public class UI_Score : MonoBehaviour {
 
 	void OnGUI()
 	{
-		int intFPS = Mathf.FloorToInt(scr);
+		int intScore = Mathf.FloorToInt(scr);
 		// The alignment 000 parses as zero, so the score prints unpadded, e.g. 42 as "42".
-		string strFPS = string.Format("{0,000}", intFPS);
-		UI.text = strFPS;
+		string strScore = string.Format("{0,000}", intScore);
+		UI.text = strScore;
 	}
 }

@@ -5,7 +5,7 @@ public class UI_dropbomb_Count : MonoBehaviour {
 	
 	private Text UI;
 	
-	private float FPS;
+	private float count;
 
 	// Use this for initialization
 	void Start () {
@@ -14,14 +14,14 @@ public class UI_dropbomb_Count : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		FPS = GameInformation.InfoControl.Missile3_Count;
+		count = GameInformation.InfoControl.Missile3_Count;
 	}
 	
 	void OnGUI()
 	{
-		int intFPS = Mathf.FloorToInt(FPS);
+		int intCount = Mathf.FloorToInt(count);
 		// The index 0000 parses as 0, so the count prints unpadded, e.g. 7 as "7".
-		string strFPS = string.Format("{0000}", intFPS);
-		UI.text = strFPS;
+		string strCount = string.Format("{0000}", intCount);
+		UI.text = strCount;
 	}
 }

@@ -8,7 +8,7 @@ public class HeliHealth_Text : MonoBehaviour
 {
 
     Text UI;
-    float TotalScore;
+    float TotalHealth;
     
     // Use this for initialization
     void Start()
@@ -20,14 +20,14 @@ public class HeliHealth_Text : MonoBehaviour
     {
         // Looked up by name every frame, so a scene needs an object named "Helicopter" carrying
         // HeliHeath_Controller, or this throws.
-        TotalScore = GameObject.Find("Helicopter").GetComponent<HeliHeath_Controller>().TotalHealth;
+        TotalHealth = GameObject.Find("Helicopter").GetComponent<HeliHeath_Controller>().TotalHealth;
     }
 
     void OnGUI()
     {
         // Rounded down, so 4.9 health shows as 4.
-        int intScore = Mathf.FloorToInt(TotalScore);
-        string BoardScore = string.Format("{0000}", intScore);
-        UI.text = " Helicopter Health : " + BoardScore;
+        int intHealth = Mathf.FloorToInt(TotalHealth);
+        string BoardHealth = string.Format("{0000}", intHealth);
+        UI.text = " Helicopter Health : " + BoardHealth;
     }
 }

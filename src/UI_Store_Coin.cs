@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class UI_Store_Coin : MonoBehaviour {
 	
 	private Text UI;
-	private int scr;
+	private int coins;
 	
 	
 	// Use this for initialization
@@ -14,13 +14,13 @@ public class UI_Store_Coin : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		scr = GameInformation.InfoControl.CoinCount;
+		coins = GameInformation.InfoControl.CoinCount;
 	}
 	
 	void OnGUI()
 	{
 		// "n0" groups thousands with no decimals under the current culture, e.g. 12345 as
 		// "12,345".
-		UI.text = scr.ToString("n0");
+		UI.text = coins.ToString("n0");
 	}
 }

@@ -61,11 +61,11 @@ public class CoinsController : MonoBehaviour {
 		
 		if(_list.Count > 0)
 		{
-			GameObject gameObject = _list[0];
-			gameObject.SetActive(true);
-			gameObject.transform.parent = null;
+			GameObject obj = _list[0];
+			obj.SetActive(true);
+			obj.transform.parent = null;
 			_list.RemoveAt(0);
-			return gameObject;
+			return obj;
 		}
 		return null;
 	}

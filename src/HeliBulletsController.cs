@@ -43,11 +43,11 @@ public class HeliBulletsController : MonoBehaviour {
 		{
 			FireAnim.SetBool("fire", true);
 			FireAnim.SetBool("casing", true);
-			GameObject gameObject = _list[0];
-			gameObject.SetActive(true);
-			gameObject.transform.parent = null;
+			GameObject obj = _list[0];
+			obj.SetActive(true);
+			obj.transform.parent = null;
 			_list.RemoveAt(0);
-			return gameObject;
+			return obj;
 		}
 		return null;
 	}

@@ -55,10 +55,10 @@ public class UI_Exit : MonoBehaviour {
 		}
 	}
 
-	public void Exit_btn(string y)
+	public void Exit_btn(string answer)
 	{
 		// Only "yes" and "no" are handled. Any other string does nothing.
-		if(y == "yes")
+		if(answer == "yes")
 		{
 			if(Application.loadedLevelName == "MainMenu")
 			{
@@ -90,7 +90,7 @@ public class UI_Exit : MonoBehaviour {
 								
 
 		}
-		else if(y== "no")
+		else if(answer== "no")
 		{
 			Exit_log.SetActive(false);
 			Communication.pause = false;

@@ -28,23 +28,23 @@ public class Enemy_Scrolling : MonoBehaviour {
 		transform.Translate(movement);
 		#endregion Background Sprites
 		#region Foreground
-		Transform lastChild = EnemyList.FirstOrDefault ();
-		if (lastChild !=null) {
+		Transform firstChild = EnemyList.FirstOrDefault ();
+		if (firstChild !=null) {
 			// Once the leftmost child is behind the camera and off-screen, it jumps past the
 			// rightmost one. New x is the rightmost x plus its width plus Horizontal_position.
 			// Example: 20 + 4 + 3 = 27.
-			if(lastChild.position.x < Camera.main.transform.position.x && !lastChild.GetComponent<Renderer>().IsVisibleFrom (Camera.main)){
+			if(firstChild.position.x < Camera.main.transform.position.x && !firstChild.GetComponent<Renderer>().IsVisibleFrom (Camera.main)){
 				//right most background
-				Transform firstChild = EnemyList.LastOrDefault ();
-				Vector3 preChild = firstChild.transform.position;
-				Vector3 size = firstChild.GetComponent<Renderer>().bounds.max - firstChild.GetComponent<Renderer>().bounds.min;
-				lastChild.position = new Vector3(preChild.x + size.x + Horizontal_position , lastChild.position.y , lastChild.position.z); 
-				EnemyList.Remove(lastChild);
+				Transform lastChild = EnemyList.LastOrDefault ();
+				Vector3 lastPosition = lastChild.transform.position;
+				Vector3 size = lastChild.GetComponent<Renderer>().bounds.max - lastChild.GetComponent<Renderer>().bounds.min;
+				firstChild.position = new Vector3(lastPosition.x + size.x + Horizontal_position , firstChild.position.y , firstChild.position.z); 
+				EnemyList.Remove(firstChild);
 				// Moving it to the end keeps the list ordered left to right.
-				EnemyList.Add(lastChild);
+				EnemyList.Add(firstChild);
 				// Each recycled child needs at least two children, and both are shown again.
-				lastChild.GetChild(0).gameObject.SetActive(true);
-				lastChild.GetChild(1).gameObject.SetActive(true);
+				firstChild.GetChild(0).gameObject.SetActive(true);
+				firstChild.GetChild(1).gameObject.SetActive(true);
 				
 			}
 		}

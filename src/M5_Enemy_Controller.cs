@@ -39,16 +39,16 @@ public class M5_Enemy_Controller : MonoBehaviour {
 				Background_Front_Controller.BFC_Speed += 0.1f;
 				Speed_Timer = 0;
 			}
-			int child = transform.childCount;
-			for(int i = 0; i < child ; i++){
-				float check =  (Camera.main.transform.position.x - 15);
-				float check2 =  (Camera.main.transform.position.x + 11);
+			int total_child = transform.childCount;
+			for(int i = 0; i < total_child ; i++){
+				float LeftSide =  (Camera.main.transform.position.x - 15);
+				float RightSide =  (Camera.main.transform.position.x + 11);
 				// Children outside 15 units left to 11 units right of the camera are hidden but
 				// still moved, so they appear again when they come into range.
-				if(transform.GetChild(i).transform.position.x < check){
+				if(transform.GetChild(i).transform.position.x < LeftSide){
 					transform.GetChild(i).gameObject.SetActive(false);
 				}
-				else if(transform.GetChild(i).transform.position.x > check2){
+				else if(transform.GetChild(i).transform.position.x > RightSide){
 					transform.GetChild(i).gameObject.SetActive(false);
 				}
 				else{

@@ -22,8 +22,7 @@ public class FPScount : MonoBehaviour
     {
         int fps = Mathf.FloorToInt(FPS);
         // "{0000}" is just argument index 0, so fps prints unpadded.
-        string f = string.Format("{0000}", fps);
-        UI.text = " FPS : " + f;
+        UI.text = " FPS : " + string.Format("{0000}", fps);
 
     }
 
